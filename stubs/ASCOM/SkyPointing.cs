@@ -15,9 +15,10 @@ namespace ASCOM.DriverAccess
         /// </summary>
         internal static bool Offset(out double east, out double north)
         {
-            east = 0;
-            north = 0;
-            return false;
+            double[] p = Mount.Pointing();
+            east = Mount.Started ? Mount.Wrap(p[0] - Mount.Ra0) * 15 * System.Math.Cos(p[1] * System.Math.PI / 180) : 0;
+            north = Mount.Started ? p[1] - Mount.Dec0 : 0;
+            return Mount.Started;
         }
     }
 }
