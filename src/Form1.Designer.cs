@@ -37,6 +37,13 @@ namespace DSR3
             this.toolStripButtonZoomIn = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonZoomOut = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonSTOP = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonGraph = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonSettings = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonReticle = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonScope = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonGuide = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonExposure = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonMosaic = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonVideo = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonHistogram = new System.Windows.Forms.ToolStripButton();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
@@ -67,8 +74,15 @@ namespace DSR3
             this.toolStripButtonScreenshots,
             this.toolStripButtonZoomIn,
             this.toolStripButtonZoomOut,
+            this.toolStripButtonScope,
+            this.toolStripButtonGuide,
+            this.toolStripButtonExposure,
+            this.toolStripButtonMosaic,
             this.toolStripButtonVideo,
             this.toolStripButtonHistogram,
+            this.toolStripButtonGraph,
+            this.toolStripButtonSettings,
+            this.toolStripButtonReticle,
             this.toolStripButtonSTOP});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
@@ -145,6 +159,62 @@ namespace DSR3
             this.toolStripButtonVideo.Text = "Video";
             this.toolStripButtonVideo.ToolTipText = "Show the video settings window";
             this.toolStripButtonVideo.Click += new System.EventHandler(this.toolStripButtonVideo_Click);
+            // 
+            // toolStripButtonMosaic
+            // 
+            this.toolStripButtonMosaic.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButtonMosaic.Name = "toolStripButtonMosaic";
+            this.toolStripButtonMosaic.Text = "Mosaic";
+            this.toolStripButtonMosaic.ToolTipText = "Show the mosaic window";
+            this.toolStripButtonMosaic.Click += new System.EventHandler(this.toolStripButtonMosaic_Click);
+            // 
+            // toolStripButtonExposure
+            // 
+            this.toolStripButtonExposure.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButtonExposure.Name = "toolStripButtonExposure";
+            this.toolStripButtonExposure.Text = "Exposure";
+            this.toolStripButtonExposure.ToolTipText = "Show the exposure window";
+            this.toolStripButtonExposure.Click += new System.EventHandler(this.toolStripButtonExposure_Click);
+            // 
+            // toolStripButtonGuide
+            // 
+            this.toolStripButtonGuide.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButtonGuide.Name = "toolStripButtonGuide";
+            this.toolStripButtonGuide.Text = "Guide";
+            this.toolStripButtonGuide.ToolTipText = "Show the autoguider window";
+            this.toolStripButtonGuide.Click += new System.EventHandler(this.toolStripButtonGuide_Click);
+            // 
+            // toolStripButtonScope
+            // 
+            this.toolStripButtonScope.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButtonScope.Name = "toolStripButtonScope";
+            this.toolStripButtonScope.Text = "Scope";
+            this.toolStripButtonScope.ToolTipText = "Show the telescope window";
+            this.toolStripButtonScope.Click += new System.EventHandler(this.toolStripButtonScope_Click);
+            // 
+            // toolStripButtonReticle
+            // 
+            this.toolStripButtonReticle.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButtonReticle.Name = "toolStripButtonReticle";
+            this.toolStripButtonReticle.Text = "Reticle";
+            this.toolStripButtonReticle.ToolTipText = "Show or hide the reticle over the video";
+            this.toolStripButtonReticle.Click += new System.EventHandler(this.toolStripButtonReticle_Click);
+            // 
+            // toolStripButtonSettings
+            // 
+            this.toolStripButtonSettings.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButtonSettings.Name = "toolStripButtonSettings";
+            this.toolStripButtonSettings.Text = "Settings";
+            this.toolStripButtonSettings.ToolTipText = "Show the settings window";
+            this.toolStripButtonSettings.Click += new System.EventHandler(this.toolStripButtonSettings_Click);
+            // 
+            // toolStripButtonGraph
+            // 
+            this.toolStripButtonGraph.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButtonGraph.Name = "toolStripButtonGraph";
+            this.toolStripButtonGraph.Text = "Graph";
+            this.toolStripButtonGraph.ToolTipText = "Show the guiding history graph";
+            this.toolStripButtonGraph.Click += new System.EventHandler(this.toolStripButtonGraph_Click);
             // 
             // statusStrip1
             // 
@@ -236,7 +306,7 @@ namespace DSR3
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(800, 600);
+            this.ClientSize = new System.Drawing.Size(1060, 640);
             this.Controls.Add(this.panelVideo);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.toolStrip1);
@@ -264,6 +334,13 @@ namespace DSR3
         private System.Windows.Forms.ToolStripButton toolStripButtonZoomIn;
         private System.Windows.Forms.ToolStripButton toolStripButtonZoomOut;
         private System.Windows.Forms.ToolStripButton toolStripButtonSTOP;
+        private System.Windows.Forms.ToolStripButton toolStripButtonGraph;
+        private System.Windows.Forms.ToolStripButton toolStripButtonSettings;
+        private System.Windows.Forms.ToolStripButton toolStripButtonReticle;
+        private System.Windows.Forms.ToolStripButton toolStripButtonScope;
+        private System.Windows.Forms.ToolStripButton toolStripButtonGuide;
+        private System.Windows.Forms.ToolStripButton toolStripButtonExposure;
+        private System.Windows.Forms.ToolStripButton toolStripButtonMosaic;
         private System.Windows.Forms.ToolStripButton toolStripButtonVideo;
         private System.Windows.Forms.ToolStripButton toolStripButtonHistogram;
         private System.Windows.Forms.StatusStrip statusStrip1;

@@ -33,8 +33,16 @@ namespace DSR3
         /// </summary>
         public DsDevice m_dev;
         public ScreenCapture sc = new ScreenCapture();
+        public ScopeForm scopeForm;
+        public GuideForm guideForm;
+        public GuideForm2 guideForm2;
+        public formExposure exposureForm;
+        public Mosaic mosaicSettings;
         public formVideo videoSettings;
         public formHistogram histogram;
+        public FormGraph graphForm;
+        public formRecticle recticle;
+        public SettingsForm settingsForm;
 
         public Form1()
         {
@@ -44,9 +52,22 @@ namespace DSR3
                 userFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "DSR3");
                 Directory.CreateDirectory(userFilePath);
                 topFolderCapture = userFilePath;
+                // Each window's constructor finds the windows made before it. The settings window
+                // comes last: it loads the default profile into all the others.
+                scopeForm = new ScopeForm(this);
+                guideForm = new GuideForm(this);
+                guideForm2 = new GuideForm2(this);
+                exposureForm = new formExposure(this);
+                mosaicSettings = new Mosaic(this);
                 videoSettings = new formVideo(this);
                 histogram = new formHistogram(this);
-                updateGUI();
+                graphForm = new FormGraph(this);
+                recticle = new formRecticle(this);
+                settingsForm = new SettingsForm(this);
+                if (settingsForm.checkBoxLog.Checked)
+                    toolStripButtonLog_Click(this, null);
+                if (settingsForm.checkBoxCapture.Checked)
+                    toolStripButtonFolder_Click(this, null);
             }
             catch (Exception ex)
             {
@@ -99,6 +120,7 @@ namespace DSR3
             {
                 pictureBoxVideo.Size = new Size((int)(videoWidth * zoom), (int)(videoHeight * zoom));
                 pictureBoxVideo.Invalidate();
+                recticle.reDraw();
             }
             catch (Exception ex)
             {
@@ -114,6 +136,14 @@ namespace DSR3
         {
             try
             {
+                if (scopeForm.scope != null)
+                    scopeForm.scope.AbortSlew();
+                if (guiding || guideForm2.monitoring)
+                {
+                    guideForm.toolStripButtonStopGuiding_Click(this, null);
+                    guideForm2.toolStripButtonStopGuiding_Click(this, null);
+                }
+                mosaicSettings.toolStripButtonAbort_Click(this, null);
                 if (m_Previewer != null)
                     m_Previewer.StopCapture();
                 timerScreenShot.Stop();
@@ -173,6 +203,8 @@ namespace DSR3
             videoWidth = m_Previewer.FrameSize.Width;
             videoHeight = m_Previewer.FrameSize.Height;
             updateGUI();
+            exposureForm.getCameraType();
+            exposureForm.setupCameraBoxes();
             statusMessage("Camera chosen: " + device.Name);
         }
 
@@ -266,7 +298,8 @@ namespace DSR3
         }
 
         /// <summary>
-        /// Takes the level and histogram of the video while a camera runs.
+        /// Takes the level and histogram of the video while a camera runs, and shows the level in the
+        /// exposure and mosaic windows.
         /// </summary>
         private void timerLevel_Tick(object sender, EventArgs e)
         {
@@ -274,12 +307,60 @@ namespace DSR3
             {
                 if (m_Previewer == null || m_Previewer.frame == null) return;
                 histogram.update(m_Previewer.frame);
+                string level = "Level " + histogram.meanRGB.ToString("0.0");
+                exposureForm.toolStripProgressBarLevel.Value = mosaicSettings.toolStripProgressBarLevel.Value = (int)histogram.meanRGB;
+                exposureForm.toolStripStatusLabelLevel.Text = mosaicSettings.toolStripStatusLabelLevel.Text = level;
             }
             catch (Exception ex)
             {
                 errorMessage(ex.Message);
                 log(ex.ToString());
             }
+        }
+
+        private void toolStripButtonScope_Click(object sender, EventArgs e)
+        {
+            scopeForm.Show();
+        }
+
+        /// <summary>
+        /// Shows the autoguider version that the settings window chooses.
+        /// </summary>
+        private void toolStripButtonGuide_Click(object sender, EventArgs e)
+        {
+            if (settingsForm.numericUpDownGuider.Value == 1)
+                guideForm.Show();
+            else
+                guideForm2.Show();
+        }
+
+        private void toolStripButtonExposure_Click(object sender, EventArgs e)
+        {
+            exposureForm.Show();
+        }
+
+        private void toolStripButtonMosaic_Click(object sender, EventArgs e)
+        {
+            mosaicSettings.Show();
+        }
+
+        private void toolStripButtonGraph_Click(object sender, EventArgs e)
+        {
+            graphForm.Show();
+        }
+
+        private void toolStripButtonSettings_Click(object sender, EventArgs e)
+        {
+            settingsForm.Show();
+        }
+
+        /// <summary>
+        /// Shows or hides the centre cross over the video.
+        /// </summary>
+        private void toolStripButtonReticle_Click(object sender, EventArgs e)
+        {
+            recticle.display = 0;
+            recticle.Visible = !recticle.Visible;
         }
 
         private void toolStripButtonVideo_Click(object sender, EventArgs e)

@@ -39,8 +39,11 @@ namespace DSR3.Tests
         {
             Form1 form = program.Form;
             string[] before = Directory.GetFiles(form.userFilePath, "*log*");
+            System.Threading.Thread.Sleep(1000);
             program.UI(() =>
             {
+                if (form.logging)
+                    form.toolStripButtonLog_Click(null, null);
                 form.toolStripButtonLog_Click(null, null);
                 form.errorMessage("first message");
                 form.toolStripButtonLog_Click(null, null);

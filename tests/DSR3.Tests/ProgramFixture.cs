@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -9,7 +10,8 @@ namespace DSR3.Tests
 {
     /// <summary>
     /// The program as it starts: Form1 on a UI thread of its own, running its message loop. Tests
-    /// act on it through UI(), and wait while its timers run.
+    /// act on it through UI() and the toolbar buttons, answer its dialogs, and wait while its timers
+    /// run.
     /// </summary>
     public class ProgramFixture : IDisposable
     {
@@ -27,17 +29,73 @@ namespace DSR3.Tests
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            shown.WaitOne(60000);
+            // A first start asks for the capture folder, as the default profile says.
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!shown.WaitOne(100) && DateTime.Now < end)
+                Answer(DialogResult.OK, 0);
         }
 
-        public void UI(Action action)
+        /// <summary>
+        /// Runs the action on the UI thread; a dialog left open makes it time out, not hang.
+        /// </summary>
+        public void UI(Action action, int ms = 60000)
         {
-            Form.Invoke(action);
+            UI<object>(() => { action(); return null; }, ms);
         }
 
-        public T UI<T>(Func<T> func)
+        public T UI<T>(Func<T> func, int ms = 60000)
         {
-            return (T)Form.Invoke(func);
+            IAsyncResult result = Form.BeginInvoke(func);
+            if (!result.AsyncWaitHandle.WaitOne(ms))
+                throw new TimeoutException("The UI thread is busy or waits on a dialog.");
+            return (T)Form.EndInvoke(result);
+        }
+
+        /// <summary>
+        /// Clicks a toolbar button of one of the program's windows, by its name, without waiting.
+        /// </summary>
+        public void Click(Form window, string button)
+        {
+            Form.BeginInvoke((Action)(() => window.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == button).PerformClick()));
+        }
+
+        /// <summary>
+        /// Waits for a modal dialog and closes it with the result; false when none comes.
+        /// </summary>
+        public bool Answer(DialogResult result, int ms = 20000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            do
+            {
+                Form dialog = null;
+                try
+                {
+                    dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                if (dialog != null)
+                {
+                    dialog.BeginInvoke((Action)(() => dialog.DialogResult = result));
+                    return true;
+                }
+                Thread.Sleep(50);
+            }
+            while (DateTime.Now < end);
+            return false;
+        }
+
+        /// <summary>
+        /// Connects the stand-in mount through the scope window's Choose button, once.
+        /// </summary>
+        public void ConnectMount()
+        {
+            if (UI(() => Form.scopeForm.scope != null))
+                return;
+            Click(Form.scopeForm, "toolStripButtonChoose");
+            Assert.True(Answer(DialogResult.OK));
+            Assert.True(WaitFor(() => Form.scopeForm.scope != null && Form.scopeForm.scope.Connected));
         }
 
         /// <summary>
