@@ -299,7 +299,7 @@ namespace DSR3
             // timerLevel
             // 
             this.timerLevel.Enabled = true;
-            this.timerLevel.Interval = 500;
+            this.timerLevel.Interval = 100;
             this.timerLevel.Tick += new System.EventHandler(this.timerLevel_Tick);
             // 
             // Form1

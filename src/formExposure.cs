@@ -806,6 +806,7 @@ namespace DSR3
                 }
                 else
                     autoExposure = false;
+                timer1.Enabled = autoExposure;
             }
             catch (Exception ex) { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 

@@ -15,7 +15,7 @@ namespace DSR3.Tests
         public MainWindowTests(ProgramFixture fixture)
         {
             program = fixture;
-            program.UI(() => { if (program.Form.m_dev == null) program.Form.openCamera(DsDevice.GetDevicesOfCat(FilterCategory.VideoInputDevice)[0]); });
+            program.OpenCamera();
         }
 
         [Fact]

@@ -28,6 +28,7 @@ namespace DSR3.Tests
                 Application.Run(Form);
             });
             ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
             ui.Start();
             // A first start asks for the capture folder, as the default profile says.
             DateTime end = DateTime.Now.AddSeconds(60);
@@ -84,6 +85,18 @@ namespace DSR3.Tests
             }
             while (DateTime.Now < end);
             return false;
+        }
+
+        /// <summary>
+        /// Opens the stand-in camera, as its Camera menu item does, once.
+        /// </summary>
+        public void OpenCamera()
+        {
+            UI(() =>
+            {
+                if (Form.m_dev == null)
+                    Form.openCamera(DirectShowLib.DsDevice.GetDevicesOfCat(DirectShowLib.FilterCategory.VideoInputDevice)[0]);
+            });
         }
 
         /// <summary>
