@@ -479,7 +479,7 @@ namespace DSR3
                 //Create a folder for the snapshot bitmaps
                 if (owner.settingsForm.checkBoxSnapshots.Checked)
                 {
-                    imageFolder = mosaicFolder + "\\" + "Images";
+                    imageFolder = Path.Combine(mosaicFolder, "Images");
                     Directory.CreateDirectory(imageFolder);
                 }
                 // Timestamp to the second, prefixed to every clip, snapshot and preview file of
@@ -553,7 +553,7 @@ namespace DSR3
             try
             {
                 // One folder per run, named to the second.
-                string underscore = owner.topFolderCapture + @"\Mosaic " + DateTime.Now.Year + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
+                string underscore = Path.Combine(owner.topFolderCapture, "Mosaic " + DateTime.Now.Year + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00"));
                 Directory.CreateDirectory(underscore);
                 if (owner.settingsForm.checkBoxVideos.Checked) 
                 {
@@ -610,7 +610,7 @@ namespace DSR3
                     //Save the current mosaicBitmap
                     for (int exp = 1; exp <= exposureS; exp++)
                     {
-                        string jpgFile = mosaicFolder + "\\" + mosaicBaseName + " X" + exp + " preview.png";
+                        string jpgFile = Path.Combine(mosaicFolder, mosaicBaseName + " X" + exp + " preview.png");
                         mosPrev[exp].Save(jpgFile, ImageFormat.Png);
                     }
 
@@ -693,7 +693,7 @@ namespace DSR3
                         owner.statusMessage("Mosaic capture terminated by user.");
                         for (int exp = 1; exp <= exposureS; exp++)
                         {
-                            string jpgFile = mosaicFolder + "\\" + mosaicBaseName + " X" + exp + " preview.png";
+                            string jpgFile = Path.Combine(mosaicFolder, mosaicBaseName + " X" + exp + " preview.png");
                             mosPrev[exp].Save(jpgFile, ImageFormat.Png);
                         }
                     }
@@ -774,7 +774,7 @@ namespace DSR3
                 if (owner.settingsForm.checkBoxSnapshots.Checked == true)
                 {
                     //Don't think jpg has enough colour depth
-                    string picFile = imageFolder + "\\" + this.mosaicBaseName + " X" + exposure + " c" + col.ToString("00") + "r" + row.ToString("00") + " .png";
+                    string picFile = Path.Combine(imageFolder, this.mosaicBaseName + " X" + exposure + " c" + col.ToString("00") + "r" + row.ToString("00") + " .png");
                     snapShot.Save(picFile, ImageFormat.Png);
                 }
 
@@ -952,7 +952,7 @@ namespace DSR3
                 //Save the temporary mosaicBitmap using non-lossy compression
                 for (int i = 1; i <= exposureS; i++)
                 {
-                    string jpgFile = mosaicFolder + "\\" + mosaicBaseName + " X" + i + " preview.png";
+                    string jpgFile = Path.Combine(mosaicFolder, mosaicBaseName + " X" + i + " preview.png");
                     mosPrev[i].Save(jpgFile, ImageFormat.Png);
                 }
 
