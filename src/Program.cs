@@ -1,6 +1,9 @@
 using System;
 using System.Windows.Forms;
 
+// The tests start GuideForm2's guiding as its target chooser does.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DSR3.Tests")]
+
 namespace DSR3
 {
     static class Program

@@ -1,0 +1,151 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DSR3.Tests
+{
+    /// <summary>
+    /// Both guiders on a star of the stand-in camera's sky, started as the target choosers start
+    /// them: the star's screen position in xOriginal and yOriginal.
+    /// </summary>
+    [Collection("Program")]
+    public class GuidingTests
+    {
+        private ProgramFixture program;
+        private Form1 form;
+
+        public GuidingTests(ProgramFixture fixture)
+        {
+            program = fixture;
+            form = fixture.Form;
+            program.OpenCamera();
+            program.ConnectMount();
+            program.UI(() =>
+            {
+                foreach (Form window in form.OwnedForms)
+                    window.Hide();
+                form.scopeForm.scope.Tracking = true;
+                form.scopeForm.scope.RightAscensionRate = 0;
+            });
+        }
+
+        /// <summary>
+        /// The screen position of the brightest star in the left half of the video, clear of its
+        /// edges by the margin.
+        /// </summary>
+        private Point brightestStar(int margin)
+        {
+            return program.UI(() =>
+            {
+                Point best = Point.Empty;
+                int bestLevel = -1;
+                using (Bitmap video = (Bitmap)form.sc.CaptureWindow(form.pictureBoxVideo.Handle))
+                {
+                    for (int x = margin; x < video.Width / 2; x++)
+                        for (int y = margin; y < video.Height - margin; y++)
+                        {
+                            Color c = video.GetPixel(x, y);
+                            if (c.R + c.G + c.B > bestLevel)
+                            {
+                                bestLevel = c.R + c.G + c.B;
+                                best = new Point(x, y);
+                            }
+                        }
+                }
+                return form.pictureBoxVideo.PointToScreen(best);
+            });
+        }
+
+        [Theory]
+        [InlineData(false, "W:")]
+        [InlineData(true, "E:")]
+        public void PulseGuidingPulsesAgainstTheDriftUnlessFlipped(bool flipH, string pulse)
+        {
+            GuideForm2 guide = form.guideForm2;
+            Point star = brightestStar(80);
+            program.UI(() =>
+            {
+                guide.toolStripComboBoxMethod.SelectedIndex = 0;
+                guide.checkBoxSmartTrak.Checked = false;
+                guide.checkBoxFlipH.Checked = flipH;
+                guide.StatusLabelPX.Text = "";
+                guide.xOriginal = star.X;
+                guide.yOriginal = star.Y;
+                guide.monitoring = false;
+                guide.startGuiding();
+                // East in RA: the stars drift to the right of the video.
+                form.scopeForm.scope.RightAscensionRate = 2;
+            });
+            try
+            {
+                Assert.True(program.WaitFor(() => guide.StatusLabelPX.Text.StartsWith("E:") || guide.StatusLabelPX.Text.StartsWith("W:"), 20000));
+                Assert.StartsWith(pulse, guide.StatusLabelPX.Text);
+            }
+            finally
+            {
+                program.UI(() =>
+                {
+                    form.scopeForm.scope.RightAscensionRate = 0;
+                    guide.toolStripButtonStopGuiding_Click(null, null);
+                    guide.checkBoxFlipH.Checked = false;
+                });
+            }
+        }
+
+        [Fact]
+        public void CalibrationFindsTheCamerasFieldOfView()
+        {
+            GuideForm2 guide = form.guideForm2;
+            Point star = brightestStar(80);
+            program.UI(() =>
+            {
+                guide.xOriginal = star.X;
+                guide.yOriginal = star.Y;
+                form.BeginInvoke((Action)guide.calibrate);
+            });
+            // The results come in a message box that offers to apply them.
+            Assert.True(program.Answer(DialogResult.Yes, 120000));
+            Assert.True(program.WaitFor(() => guide.Text == "Finished calibration routine."));
+            Assert.InRange(double.Parse(program.UI(() => form.scopeForm.textBoxFOVH.Text)), 0.45, 0.55);
+            program.UI(() =>
+            {
+                form.scopeForm.textBoxFOVH.Text = "0.200";
+                form.scopeForm.textBoxFOVV.Text = "0.150";
+                guide.checkBoxFlipH.Checked = guide.checkBoxFlipV.Checked = false;
+            });
+        }
+
+        [Fact]
+        public void GuideFormStopsWhenTheStarLeavesTheSearchSquare()
+        {
+            GuideForm guide = form.guideForm;
+            Point star = brightestStar(80);
+            program.UI(() =>
+            {
+                guide.numericUpDownTarget.Value = 16;
+                guide.numericUpDownBox.Value = 10;
+                guide.xOriginal = star.X;
+                guide.yOriginal = star.Y;
+                // Guiding runs its loop on the UI thread until it stops.
+                form.BeginInvoke((Action)guide.startGuiding);
+            });
+            try
+            {
+                Assert.True(program.WaitFor(() => form.guiding && guide.statusLabel.Text.StartsWith("Sample")));
+                program.UI(() => form.scopeForm.gotoCoordinates(form.scopeForm.scope.RightAscension, form.scopeForm.scope.Declination + 0.1));
+                Assert.True(program.WaitFor(() => !form.guiding, 20000));
+                Assert.Equal("Lost guide target - autoguiding stopped.", program.UI(() => form.toolStripStatusLabelMessage.Text));
+            }
+            finally
+            {
+                program.UI(() =>
+                {
+                    guide.toolStripButtonStopGuiding_Click(null, null);
+                    guide.numericUpDownTarget.Value = 50;
+                    guide.numericUpDownBox.Value = 25;
+                });
+            }
+        }
+    }
+}
