@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -55,6 +57,35 @@ namespace DSR3.Tests
                 }
                 return form.pictureBoxVideo.PointToScreen(best);
             });
+        }
+
+        [Fact]
+        public void LoupeKeyMMonitorsTheStarUnderThePointerWithoutMovingTheMount()
+        {
+            GuideForm2 guide = form.guideForm2;
+            Point star = brightestStar(80);
+            double ra = 0;
+            program.UI(() =>
+            {
+                guide.meanDH.Clear();
+                ra = form.scopeForm.scope.RightAscension;
+                guide.loupe2.Show();
+                Cursor.Position = star;
+                guide.loupe2.Activate();
+            });
+            Thread.Sleep(500);
+            Process.Start("xdotool", "key m").WaitForExit();
+            try
+            {
+                Assert.True(program.WaitFor(() => guide.meanDH.Count >= 2, 20000));
+                Assert.True(guide.monitoring);
+                Assert.Equal(star, new Point(guide.xOriginal, guide.yOriginal));
+                Assert.Equal(ra, program.UI(() => form.scopeForm.scope.RightAscension), 6);
+            }
+            finally
+            {
+                program.UI(() => guide.toolStripButtonStopGuiding_Click(null, null));
+            }
         }
 
         [Theory]
