@@ -58,7 +58,7 @@ namespace DSR3
         /// </summary>
         protected virtual void report(Exception ex)
         {
-            report(ex);
+            guideForm.errorMessage(ex);
         }
 
         /// <summary>
