@@ -289,7 +289,7 @@ namespace DSR3
             // 
             // timerScreenShot
             // 
-            this.timerScreenShot.Interval = 10000;
+            this.timerScreenShot.Interval = 60000;
             this.timerScreenShot.Tick += new System.EventHandler(this.timerScreenShot_Tick);
             // 
             // timerPause

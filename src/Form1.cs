@@ -240,7 +240,7 @@ namespace DSR3
             {
                 if (!logging)
                 {
-                    logFile = new StreamWriter(Path.Combine(userFilePath, "DSR3 log " + DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt"));
+                    logFile = new StreamWriter(Path.Combine(userFilePath, "DSR3 log " + DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt"), true);
                     logFile.AutoFlush = true;
                     logging = true;
                     statusMessage("Log started.");
@@ -307,9 +307,7 @@ namespace DSR3
             {
                 if (m_Previewer == null || m_Previewer.frame == null) return;
                 histogram.update(m_Previewer.frame);
-                string level = "Level " + histogram.meanRGB.ToString("0.0");
                 exposureForm.toolStripProgressBarLevel.Value = mosaicSettings.toolStripProgressBarLevel.Value = (int)histogram.meanRGB;
-                exposureForm.toolStripStatusLabelLevel.Text = mosaicSettings.toolStripStatusLabelLevel.Text = level;
             }
             catch (Exception ex)
             {
