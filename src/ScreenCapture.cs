@@ -35,7 +35,7 @@ namespace DSR3
             Control control = Control.FromHandle(handle);
             if (control == null)
                 return CaptureScreen();
-            Bitmap bm = new Bitmap(control.Width, control.Height, PixelFormat.Format24bppRgb);
+            Bitmap bm = new Bitmap(control.Width, control.Height);
             control.DrawToBitmap(bm, new Rectangle(0, 0, control.Width, control.Height));
             return bm;
         }
