@@ -118,10 +118,11 @@ namespace ASCOM.DriverAccess
             set { Mount.GuideDec = value; }
         }
 
+        /// <summary>Turning tracking on ends the alt-az axis moves; turning it off keeps them.</summary>
         public bool Tracking
         {
             get { return Mount.Tracking; }
-            set { Mount.Change(() => Mount.Tracking = value); }
+            set { Mount.Change(() => { Mount.Tracking = value; if (value) { Mount.AzRate = Mount.AltRate = 0; } }); }
         }
 
         public DriveRates TrackingRate

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -122,6 +123,76 @@ namespace DSR3.Tests
                     guide.checkBoxFlipH.Checked = false;
                 });
             }
+        }
+
+        [Fact]
+        public void MotorGuidingHoldsTheStarOnTheAltAzMount()
+        {
+            GuideForm2 guide = form.guideForm2;
+            ChooseMount("Celestron.Telescope");
+            try
+            {
+                // On the meridian, where the altitude axis barely moves while tracking.
+                program.UI(() => form.scopeForm.gotoCoordinates(form.scopeForm.scope.SiderealTime, 30));
+                // The screen shows the new field once the preview paints again.
+                Thread.Sleep(1000);
+                Point star = brightestStar(80);
+                double ra = 0, dec = 0;
+                program.UI(() =>
+                {
+                    ra = form.scopeForm.scope.RightAscension;
+                    dec = form.scopeForm.scope.Declination;
+                    guide.toolStripComboBoxMethod.SelectedIndex = 0;
+                    guide.checkBoxSmartTrak.Checked = false;
+                    // As the calibration recommends for the stand-in camera's sky.
+                    guide.checkBoxFlipV.Checked = true;
+                    guide.xOriginal = star.X;
+                    guide.yOriginal = star.Y;
+                    guide.monitoring = false;
+                    guide.meanDH.Clear();
+                    guide.meanDV.Clear();
+                    guide.foundHistory.Clear();
+                    guide.startGuiding();
+                    // A slow drift in RA, as from a mount's tracking error.
+                    form.scopeForm.scope.RightAscensionRate = 0.05;
+                });
+                // Pulse guiding gives way to motor guiding on an alt-az mount.
+                Assert.Equal(1, program.UI(() => guide.toolStripComboBoxMethod.SelectedIndex));
+                // Each cycle measures the axis rates while tracking, drives the axes until the
+                // offset changes sign, and tracks again.
+                Assert.True(program.WaitFor(() => guide.meanDH.Count >= 5, 90000));
+                Assert.True(program.UI(() => guide.foundHistory.All(found => found)));
+                // The mount still points at the star, give or take the swing of its corrections: 0.05 degrees is 64 pixels.
+                Assert.InRange(program.UI(() => (form.scopeForm.scope.RightAscension - ra) * 15 * Math.Cos(dec * Math.PI / 180)), -0.05, 0.05);
+                Assert.InRange(program.UI(() => form.scopeForm.scope.Declination - dec), -0.05, 0.05);
+            }
+            finally
+            {
+                program.UI(() =>
+                {
+                    form.scopeForm.scope.RightAscensionRate = 0;
+                    guide.toolStripButtonStopGuiding_Click(null, null);
+                });
+                // A stop within a correction ends it first: the last rates reach this mount.
+                program.WaitFor(() => guide.Text == "Guiding stopped.");
+                program.UI(() =>
+                {
+                    guide.toolStripComboBoxMethod.SelectedIndex = 0;
+                    guide.checkBoxFlipV.Checked = false;
+                });
+                ChooseMount("Simulator.Telescope");
+            }
+        }
+
+        /// <summary>
+        /// Chooses and connects another of the stand-in mounts through the scope window's Choose button.
+        /// </summary>
+        private void ChooseMount(string id)
+        {
+            program.UI(() => form.scopeForm.scopeName = id);
+            program.Click(form.scopeForm, "toolStripButtonChoose");
+            Assert.True(program.Answer(DialogResult.OK));
+            Assert.True(program.WaitFor(() => form.scopeForm.scope.Connected && form.scopeForm.altAz == (id == "Celestron.Telescope")));
         }
 
         [Fact]
