@@ -63,10 +63,11 @@ namespace DSR3.Tests
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(folder);
             // At start the timer saves at the interval that the Settings window shows.
-            Assert.Equal(program.UI(() => (int)(1000 * form.settingsForm.numericUpDownScreenSave.Value)), program.UI(() => form.timerScreenShot.Interval));
+            int interval = program.UI(() => form.timerScreenShot.Interval);
+            Assert.Equal(program.UI(() => (int)(1000 * form.settingsForm.numericUpDownScreenSave.Value)), interval);
             program.UI(() => { form.topFolderCapture = folder; form.screenshot = 1; form.timerScreenShot.Interval = 200; form.timerScreenShot.Start(); });
             Assert.True(program.WaitFor(() => form.screenshot > 2));
-            program.UI(() => { form.timerScreenShot.Stop(); form.timerScreenShot.Interval = (int)(1000 * form.settingsForm.numericUpDownScreenSave.Value); });
+            program.UI(() => { form.timerScreenShot.Stop(); form.timerScreenShot.Interval = interval; });
             using (Bitmap first = new Bitmap(Path.Combine(folder, "Screenshot 00001.png")))
                 Assert.Equal(program.UI(() => form.pictureBoxVideo.Size), first.Size);
             Assert.True(File.Exists(Path.Combine(folder, "Screenshot 00002.png")));
