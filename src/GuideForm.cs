@@ -158,8 +158,8 @@ namespace DSR3
                     this.Refresh();
                     return;
                 }
-                // An alt-az mount is allowed through without pulse-guide support.
-                if (!owner.scopeForm.scope.CanPulseGuide && !owner.scopeForm.altAz)
+                // Every correction is a pulse, so a mount without pulse-guide support cannot guide.
+                if (!owner.scopeForm.scope.CanPulseGuide)
                 {
                     owner.errorMessage(" Sorry - this telescope mount cannot pulse guide!");
                     this.Refresh();
@@ -588,6 +588,8 @@ namespace DSR3
                     Graphics g = Graphics.FromImage(test);
                     g.DrawImage(snapShot1, new Point(0, 0));
                     g.Dispose();
+                    snapShot1.Dispose();
+                    if (this.snapshot != null) this.snapshot.Dispose();
                     this.snapshot = test;
 
                     if (findTemplate(snapshot))
@@ -695,15 +697,18 @@ namespace DSR3
                 }
                 else
                 {
-                    // The green rectangle is drawn straight into the snapshot's locked pixels. The
-                    // preview clone taken before UnlockBits therefore shows where the match was
+                    // The green rectangle is drawn straight into the snapshot's locked pixels. A
+                    // bitmap cannot be cloned while locked, so the match is cut out before the lock
+                    // and the preview clone, taken after UnlockBits, shows where the match was
                     // found.
-                    System.Drawing.Imaging.BitmapData img_data = snapshot.LockBits(new Rectangle(0, 0, snapshot.Width, snapshot.Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, snapshot.PixelFormat);
                     Rectangle r = new Rectangle(tm[0].Rectangle.Left, tm[0].Rectangle.Top, (int)numericUpDownTarget.Value, (int)numericUpDownTarget.Value);
+                    if (match != null && match != template) match.Dispose();
                     match = snapshot.Clone(r, snapshot.PixelFormat);
+                    System.Drawing.Imaging.BitmapData img_data = snapshot.LockBits(new Rectangle(0, 0, snapshot.Width, snapshot.Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, snapshot.PixelFormat);
                     Drawing.Rectangle(img_data, tm[0].Rectangle, System.Drawing.Color.Green);
-                    found = snapshot.Clone(boundingBox, snapshot.PixelFormat);
                     snapshot.UnlockBits(img_data);
+                    Bitmap oldFound = found;
+                    found = snapshot.Clone(boundingBox, snapshot.PixelFormat);
                     // The new position is the centre of the matched rectangle. This is the same
                     // convention createTemplate uses for xOriginal, so the deltas compare centre
                     // with centre.
@@ -715,6 +720,7 @@ namespace DSR3
                     owner.log(buffer);
 
                     pictureBoxNew.Image = found;
+                    if (oldFound != null) oldFound.Dispose();
                     DateTime thenNow = DateTime.Now;
                     TimeSpan interval = thenNow - thenSwap;
                     // The swap interval is in whole seconds. Only the template image is replaced;
@@ -722,10 +728,11 @@ namespace DSR3
                     // first lock point.
                     if ((int)interval.TotalSeconds > numericUpDownInterval.Value && checkBoxSwap.Checked)
                     {
+                        template.Dispose();
                         template = match;
                         thenSwap = DateTime.Now;
-                        label4.Text = "Target " + target.ToString();
                         target += 1;
+                        label4.Text = "Target " + target.ToString();
                         pictureBoxOriginal.Width = template.Width;
                         pictureBoxOriginal.Height = template.Height;
                         pictureBoxOriginal.Image = template;
@@ -958,10 +965,11 @@ namespace DSR3
                 string buffer;
                 if (!owner.scopeForm.altAz)
                 {
-                    // A mount that cannot set guide rates leaves pulseRateRA at its previous
-                    // value.
+                    // A mount that cannot set guide rates pulses at its own rate, which pulseRateRA
+                    // takes.
                     if (!owner.scopeForm.scope.CanSetGuideRates)
                     {
+                        pulseRateRA = owner.scopeForm.scope.GuideRateRightAscension;
                         owner.errorMessage("Unable to adjust guide rates!");
                         return;
                     }
@@ -1007,6 +1015,7 @@ namespace DSR3
                 {
                     if (!owner.scopeForm.scope.CanSetGuideRates)
                     {
+                        pulseRateDECL = owner.scopeForm.scope.GuideRateDeclination;
                         owner.errorMessage("Unable to adjust guide rates!");
                         return;
                     }

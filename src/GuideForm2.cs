@@ -145,7 +145,7 @@ namespace DSR3
                             // 15 = 0.024.
                             owner.scopeForm.scope.RightAscensionRate = (rateH - 0.004178) * 3600 / 15;
                             // The base is added back so the log shows the full rate in deg/s.
-                            owner.log("RA actual = " + (0.004178 + owner.scopeForm.scope.RightAscensionRate).ToString("0.000000"));
+                            owner.log("RA actual = " + (0.004178 + owner.scopeForm.scope.RightAscensionRate * 15 / 3600).ToString("0.000000"));
                         }
                         else
                             owner.errorMessage("Unable to set RA rate for this mount.");
@@ -413,6 +413,7 @@ internal void startGuiding()
             if (!owner.scopeForm.scope.Connected)
             {
                 owner.warningMessage("Telescope is not connected to ASCOM.");
+                owner.guiding = false;
                 Refresh();
                 return;
             }
@@ -421,6 +422,7 @@ internal void startGuiding()
             if (!owner.scopeForm.scope.Tracking)
             {
                 owner.warningMessage("Please turn on scope tracking first.");
+                owner.guiding = false;
                 Refresh();
                 return;
             }
@@ -1010,8 +1012,8 @@ private void pulseGuide()
 
         // Flags a hang when the pulses took more than 2 s beyond their combined length. Example:
         // 500 + 300 ms pulses that took over 2800 ms are reported. The check runs only when
-        // pulseTimeX + pulseTimeY is positive.
-        if (((pulseTimeX + pulseTimeY) > 0) && (ts.TotalMilliseconds > 2000 + Math.Abs(pulseTimeX) + Math.Abs(pulseTimeY)))  //if the pulse took longer than 2+dpulse seconds to complete, report it as a possible error
+        // a pulse was sent, in any direction.
+        if (((Math.Abs(pulseTimeX) + Math.Abs(pulseTimeY)) > 0) && (ts.TotalMilliseconds > 2000 + Math.Abs(pulseTimeX) + Math.Abs(pulseTimeY)))  //if the pulse took longer than 2+dpulse seconds to complete, report it as a possible error
         {
             straResult = "HANG !!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!! " + (Math.Abs(pulseTimeX) + Math.Abs(pulseTimeY)).ToString() + "(" + ts.TotalMilliseconds.ToString("0") + ")";
             owner.log(straResult);
@@ -1414,6 +1416,8 @@ public void getSamples()
             //paint current screen capture onto the buffer (screen2) so we can process it
             graphics2.DrawImage(screen1, new Point(0, 0));
             graphics2.Dispose();
+            screen1.Dispose();
+            if (snapshot != null) snapshot.Dispose();
             snapshot = screen2;
 
             // threshold if required
@@ -1435,6 +1439,8 @@ public void getSamples()
                 GrayscaleToRGB filter3 = new GrayscaleToRGB();
                 // apply the filter
                 snapshot = filter3.Apply(grayImage);
+                grayImage.Dispose();
+                screen2.Dispose();
 
             }
 
@@ -1579,9 +1585,9 @@ private bool findTemplate(System.Drawing.Bitmap b2)
 
          rc=m[0].Rectangle ;
         // The match is cut out at template size from the best match's top-left corner, for the
-        // brightness check and for a later template swap.
+        // brightness check and for a later template swap. A locked bitmap cannot be cloned, so
+        // the cut comes after the unlock.
         rc = new Rectangle(rc.Left, rc.Top, (int)numericUpDownTarget.Value, (int)numericUpDownTarget.Value);
-        match = snapshot.Clone(rc, snapshot.PixelFormat);
          
 
 
@@ -1589,6 +1595,8 @@ private bool findTemplate(System.Drawing.Bitmap b2)
 
         // Unlock image
         snapshot.UnlockBits(dataSep);
+        if (match != null && match != template) match.Dispose();
+        match = snapshot.Clone(rc, snapshot.PixelFormat);
 
 
 
@@ -1628,12 +1636,12 @@ private bool findTemplate(System.Drawing.Bitmap b2)
 
 
 
-        found = snapshot.Clone(r,snapshot.PixelFormat);
-
        
 
         // Unlock image
         snapshot.UnlockBits(dataSep);
+        Bitmap oldFound = found;
+        found = snapshot.Clone(r,snapshot.PixelFormat);
 
         stregult = "Sim: " + (1000 * m[0].Similarity).ToString("000.0");
 
@@ -1651,7 +1659,7 @@ private bool findTemplate(System.Drawing.Bitmap b2)
             toolStripStatusLabelSimilarity.Text = stregult;
             owner.log(stregult);
             pictureBox1.Image = found;
-            
+            if (oldFound != null) oldFound.Dispose();
 
 
             // possibly swap target for speed
@@ -1662,10 +1670,11 @@ private bool findTemplate(System.Drawing.Bitmap b2)
             // relative to the start.
             if ((int)ts.TotalSeconds > (double)numericUpDownSwap.Value)
             {
+                template.Dispose();
                 template = match;
                 thenSwap = DateTime.Now;
-                label3.Text = "Target "+target.ToString();
                 target += 1;
+                label3.Text = "Target "+target.ToString();
             }
             return true;
         }
@@ -2020,9 +2029,9 @@ private void buttonHSlow_Click(object sender, EventArgs e)
 
     try
     {
-        // The step comes from the combo text, 1.0 down to 0.000001 deg/s, and is parsed with the
-        // current culture.
-        rateH -= double.Parse(comboBoxH.Text);
+        // The step comes from the combo text, 1.0 down to 0.000001 deg/s, written with a dot
+        // whatever the culture.
+        rateH -= double.Parse(comboBoxH.Text, System.Globalization.CultureInfo.InvariantCulture);
         setRateH();
         Text = "Horizontal rate set to " + rateH.ToString("0.000000") + "deg/s";
     }
@@ -2034,7 +2043,7 @@ private void buttonHFaster_Click(object sender, EventArgs e)
 {
     try
     {
-        rateH += double.Parse(comboBoxH.Text);
+        rateH += double.Parse(comboBoxH.Text, System.Globalization.CultureInfo.InvariantCulture);
         setRateH();
         Text = "Horizontal rate set to " + rateH.ToString("0.000000") + "deg/s";
     }
@@ -2046,7 +2055,7 @@ private void buttonVSlow_Click(object sender, EventArgs e)
 {
     try
     {
-        rateV -= double.Parse(comboBoxV.Text);
+        rateV -= double.Parse(comboBoxV.Text, System.Globalization.CultureInfo.InvariantCulture);
         setRateV();
         Text = "Vertical rate set to " + rateV.ToString("0.000000") + "deg/s";
     }
@@ -2060,7 +2069,7 @@ private void buttonVFaster_Click(object sender, EventArgs e)
 
     try
     {
-        rateV += double.Parse(comboBoxV.Text);
+        rateV += double.Parse(comboBoxV.Text, System.Globalization.CultureInfo.InvariantCulture);
         setRateV();
         Text = "Vertical rate set to " + rateV.ToString("0.000000") + "deg/s";
     }

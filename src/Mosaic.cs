@@ -106,6 +106,7 @@ namespace DSR3
                 int H = W * rowS * owner.videoHeight / (colS * owner.videoWidth);
                 // Exposure layers are 1-based, so slot 0 is never filled and the array holds
                 // exposureS + 1 entries.
+                Bitmap[] oldPrev = mosPrev;
                 mosPrev = new Bitmap[1 + exposureS];
 
                 //First make a purple sheet of the correct size
@@ -132,6 +133,7 @@ namespace DSR3
 
                 //Show the empty mosaic
                 pictureBox1.Image = mosPrev[1];
+                if (oldPrev != null) { foreach (Bitmap b in oldPrev) { if (b != null) b.Dispose(); } }
             }
             catch (Exception e)
             {
@@ -786,6 +788,7 @@ namespace DSR3
                 {
                     owner.warningMessage("Video is brighter than high cutoff level - no capture.");
                     drawTile(exposure, col, row, Color.Yellow);
+                    snapShot.Dispose();
                     capture = false;
                     timerMosaic.Start();
                     return;
@@ -795,10 +798,13 @@ namespace DSR3
                 {
                     owner.warningMessage("Video is darker than low cutoff level - no capture.");
                     drawTile(exposure, col, row, Color.Blue);
+                    snapShot.Dispose();
                     capture = false;
                     timerMosaic.Start();
                     return;
                 }
+
+                snapShot.Dispose();
 
                 //Now set up the filenames and start the video clip            
                 string aviFile = owner.videoFolder + "\\" + mosaicBaseName + " X" + exposure + " c" + col.ToString("00") + "r" + row.ToString("00") + ".avi";
@@ -935,8 +941,8 @@ namespace DSR3
         {
             try
             {
-                // Does nothing when no mosaic is running.
-                if (!mosaicking) return;
+                // Does nothing when no mosaic is running or waiting for the next one.
+                if (!mosaicking && !timerPause.Enabled) return;
 
                 //Stop mosaic capture
                 SystemSounds.Beep.Play();
@@ -948,6 +954,7 @@ namespace DSR3
                 //Stop this video
                 mosaicking = false;
                 timerMosaic.Stop();
+                timerPause.Stop();
 
                 //Save the temporary mosaicBitmap using non-lossy compression
                 for (int i = 1; i <= exposureS; i++)
@@ -960,6 +967,7 @@ namespace DSR3
                 System.Threading.Thread.Sleep(2000);
                 toolStripButtonStart.ForeColor = System.Drawing.Color.Green;
                 owner.statusMessage("Mosaic capture aborted.");
+                owner.guideForm.restartGuiding();
                 this.Refresh();
             }
             catch (Exception f)

@@ -183,6 +183,9 @@ namespace DSR3
 
             catch (Exception ex)
             {
+                // A failed slew ends here, so the timers stopped for it run again.
+                timerScope.Start();
+                owner.timerPause.Start();
                 owner.errorMessage(ex.Message);
                 owner.log(ex.ToString());
             }
@@ -206,7 +209,10 @@ namespace DSR3
                 scopeName = const_chooser.Choose(scopeName);
                 owner.log("Telescope chosen: " + scopeName);
 
-                scope = new Telescope(scopeName);
+                Telescope newScope = new Telescope(scopeName);
+                // The mount chosen before is let go once another has been created.
+                if (scope != null) { scope.Connected = false; scope.Dispose(); }
+                scope = newScope;
 
                 // Connect the chosen telescope
                 scope.Connected = true;
@@ -803,9 +809,8 @@ namespace DSR3
                 owner.log("Tracking = " + scope.Tracking.ToString());
                 owner.log("TrackingRate = " + scope.TrackingRate.ToString());
                 owner.log("Tracking rates = " + scope.TrackingRates.Count.ToString());
-                // Entries are logged by the loop index i, so "Rate 0" is the first rate the driver
-                // lists.
-                for (int i = 0; i < scope.TrackingRates.Count; i++)
+                // The collection is one-based, so "Rate 1" is the first rate the driver lists.
+                for (int i = 1; i <= scope.TrackingRates.Count; i++)
                 {
                     owner.log("Rate " + i.ToString() + " = " + scope.TrackingRates[i].ToString());
                 }

@@ -130,8 +130,7 @@ namespace DSR3
 
                 sw.WriteLine("// main window ---------------------------");
                 // The enum is written by name, e.g. "Maximized" or "Normal". The four position and
-                // size lines follow only for Normal, and the loader reads them whenever the line
-                // is not "Maximized".
+                // size lines follow only for Normal, and the loader reads them only then.
                 sw.WriteLine(owner.WindowState);
                 if (owner.WindowState == FormWindowState.Normal)
                 {
@@ -210,6 +209,8 @@ namespace DSR3
             {
                 owner.errorMessage(ex.Message);
                 owner.log(ex.ToString());
+                // The caller reports the failure instead of a successful save.
+                throw;
             }
         }
 
@@ -294,11 +295,12 @@ namespace DSR3
                     owner.updateGUI();
 
                     sr.ReadLine();
-                    // Any text other than "Maximized" is treated as Normal, and the four position
-                    // and size lines are read next.
-                    if (sr.ReadLine() == "Maximized")
+                    // Only "Normal" is followed by the four position and size lines; a window saved
+                    // while minimized keeps its current state and place.
+                    string windowState = sr.ReadLine();
+                    if (windowState == "Maximized")
                         owner.WindowState = FormWindowState.Maximized;
-                    else
+                    else if (windowState == "Normal")
                     {
                         owner.WindowState = FormWindowState.Normal;
                         owner.Left = Int32.Parse(sr.ReadLine());
@@ -386,6 +388,8 @@ namespace DSR3
                 // A thrown parse or range error usually means the file's line layout does not
                 // match this reader, and saving the file again rewrites it in the current layout.
                 MessageBox.Show("You probably need to re-save this settings file using the Settings Manager:\n\n" + Path.GetFileNameWithoutExtension(settingsFile), "Problem loading settings file - it may be from an old version of DSSR.");
+                // The caller reports the failure instead of a successful load.
+                throw;
             }
         }        
 

@@ -274,8 +274,8 @@ namespace DSR3
         }
 
         /// <summary>
-        /// Releases the COM interfaces this form obtained from the device and clears the fields so
-        /// they are not released twice.
+        /// Clears this form's references to the device's interfaces. They are casts of the main
+        /// window's device, which the main window releases, so they are not released here.
         /// </summary>
         private void formExposure_FormClosed(object sender, FormClosedEventArgs e)
         {
@@ -283,12 +283,10 @@ namespace DSR3
             {
                 if (iamCamCon != null)
                 {
-                    Marshal.ReleaseComObject(iamCamCon);
                     iamCamCon = null;
                 }
                 if (iamVidProcAmp != null)
                 {
-                    Marshal.ReleaseComObject(iamVidProcAmp);
                     iamVidProcAmp = null;
                 }
             }
@@ -375,6 +373,10 @@ namespace DSR3
                             // calibration stops and is marked as failed.
                             if (numericUpDownGain.Value == numericUpDownGain.Maximum)
                             {
+                                numericUpDownExposure.Value = origExposure;
+                                numericUpDownExposure_ValueChanged(this, null);
+                                numericUpDownGain.Value = origGain;
+                                numericUpDownGain_ValueChanged(this, null);
                                 owner.errorMessage("Unable to calibrate camera. Please select a lower starting gain.");
                                 calibrated = false;
                                 return;
@@ -388,7 +390,7 @@ namespace DSR3
                             numericUpDownGain.Value = numericUpDownGain.Value + (int)numericUpDownGain.Increment;
                             numericUpDownGain_ValueChanged(this, null);
                         }
-                        while (levelGraph[(int)numericUpDownGain.Value - 1] < origLevel);
+                        while (levelGraph[(int)(numericUpDownGain.Value - numericUpDownGain.Increment)] < origLevel);
                         upperGain = (int)numericUpDownGain.Value;
                         // The original exposure and gain are restored before deltaLevel is
                         // computed.
@@ -428,30 +430,33 @@ namespace DSR3
                         hr = iamCamCon.GetRange(CameraControlProperty.Exposure, out min, out max, out step, out mode, out controlFlags);
                         
                         DsError.ThrowExceptionForHR(hr);
-                        numericUpDownExposure.Value = currentExposure;
-                        numericUpDownExposure.Minimum = min;
-                        numericUpDownExposure.Maximum = max;
-                        numericUpDownExposure.Increment = step;
-                        numericUpDownAutoMax.Minimum = min;
-                        numericUpDownAutoMax.Maximum = max;
-                        numericUpDownAutoMax.Increment = step;
+                        // Every box change pushes all three boxes to the camera, so the gain and
+                        // gamma are read before the first box is set.
                         iamVidProcAmp = owner.m_Previewer.pfDevice as IAMVideoProcAmp;
                         VideoProcAmpFlags flags;
                         hr = iamVidProcAmp.Get(VideoProcAmpProperty.Gain, out currentGain, out flags);
                         DsError.ThrowExceptionForHR(hr);
-                        hr = iamVidProcAmp.GetRange(VideoProcAmpProperty.Gain, out min, out max, out step, out mode, out flags);
-                        DsError.ThrowExceptionForHR(hr);
-                        numericUpDownGain.Value = currentGain;
-                        numericUpDownGain.Minimum = min;
-                        numericUpDownGain.Maximum = max;
-                        numericUpDownGain.Increment = step;
                         hr = iamVidProcAmp.Get(VideoProcAmpProperty.Gamma, out currentGamma, out flags);
                         DsError.ThrowExceptionForHR(hr);
+                        // The range is set before the value, which may lie outside the box's old range.
+                        numericUpDownExposure.Minimum = min;
+                        numericUpDownExposure.Maximum = max;
+                        numericUpDownExposure.Value = currentExposure;
+                        numericUpDownExposure.Increment = step;
+                        numericUpDownAutoMax.Minimum = min;
+                        numericUpDownAutoMax.Maximum = max;
+                        numericUpDownAutoMax.Increment = step;
+                        hr = iamVidProcAmp.GetRange(VideoProcAmpProperty.Gain, out min, out max, out step, out mode, out flags);
+                        DsError.ThrowExceptionForHR(hr);
+                        numericUpDownGain.Minimum = min;
+                        numericUpDownGain.Maximum = max;
+                        numericUpDownGain.Value = currentGain;
+                        numericUpDownGain.Increment = step;
                         hr = iamVidProcAmp.GetRange(VideoProcAmpProperty.Gamma, out min, out max, out step, out mode, out flags);
                         DsError.ThrowExceptionForHR(hr);
-                        numericUpDownGamma.Value = currentGamma;
                         numericUpDownGamma.Minimum = min;
                         numericUpDownGamma.Maximum = max;
+                        numericUpDownGamma.Value = currentGamma;
                         numericUpDownGamma.Increment = step;
                         // These calls send the box values to the camera, because setting Value
                         // above may not raise the events.
@@ -639,7 +644,11 @@ namespace DSR3
                                 if (exposure >= numericUpDownExposure.Minimum && exposure <= numericUpDownAutoMax.Value)
                                     numericUpDownExposure.Value = exposure;
                                 else
+                                {
+                                    // The exposure cannot drop, so the gain stays where it is.
+                                    gain = (int)numericUpDownGain.Value;
                                     owner.errorMessage("AutoExposure out of limits.");
+                                }
 
                             }
                             if (gain >= numericUpDownGain.Minimum && gain <= numericUpDownGain.Maximum)
@@ -661,7 +670,11 @@ namespace DSR3
                                 if (exposure >= numericUpDownExposure.Minimum && exposure <= numericUpDownAutoMax.Value)
                                     numericUpDownExposure.Value = exposure;
                                 else
+                                {
+                                    // The exposure cannot rise, so the gain stays where it is.
+                                    gain = (int)numericUpDownGain.Value;
                                     owner.errorMessage("AutoExposure out of limits.");
+                                }
 
                             }
                             if (gain >= numericUpDownGain.Minimum && gain <= numericUpDownGain.Maximum)

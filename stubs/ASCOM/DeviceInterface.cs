@@ -35,6 +35,13 @@ namespace ASCOM.DeviceInterface
         pierEast = 0
     }
 
+    /// <summary>The rates a mount can track at, numbered from one.</summary>
+    public interface ITrackingRates
+    {
+        int Count { get; }
+        DriveRates this[int index] { get; }
+    }
+
     /// <summary>The equinox the mount's coordinates refer to.</summary>
     public enum EquatorialCoordinateType
     {

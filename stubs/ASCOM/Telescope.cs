@@ -17,6 +17,11 @@ namespace ASCOM.DriverAccess
     /// </summary>
     public class AscomDriver
     {
+        /// <summary>Releases the driver; the simulated mount holds nothing to release.</summary>
+        public void Dispose()
+        {
+        }
+
         public bool Connected
         {
             get { return Mount.Connected; }
@@ -63,7 +68,15 @@ namespace ASCOM.DriverAccess
         public PierSide SideOfPier { get { return altAz ? PierSide.pierUnknown : PierSide.pierEast; } }
         public short SlewSettleTime { get { return 0; } }
         public ArrayList SupportedActions { get { return new ArrayList(); } }
-        public IList<DriveRates> TrackingRates { get { return Array.AsReadOnly((DriveRates[])Enum.GetValues(typeof(DriveRates))); } }
+        public ITrackingRates TrackingRates { get { return new AllRates(); } }
+
+        /// <summary>Every drive rate, numbered from one as the platform's collection is.</summary>
+        private class AllRates : ITrackingRates
+        {
+            private readonly DriveRates[] rates = (DriveRates[])Enum.GetValues(typeof(DriveRates));
+            public int Count { get { return rates.Length; } }
+            public DriveRates this[int index] { get { return rates[index - 1]; } }
+        }
 
         public bool CanFindHome { get { return false; } }
         public bool CanPark { get { return false; } }

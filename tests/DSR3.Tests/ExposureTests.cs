@@ -70,9 +70,55 @@ namespace DSR3.Tests
         }
 
         [Fact]
+        public void SetupTakesTheCamerasOwnSettingsIntoTheBoxes()
+        {
+            program.UI(() =>
+            {
+                set(-7, 32, 100);
+                ((IAMCameraControl)form.m_Previewer.pfDevice).Set(CameraControlProperty.Exposure, -9, CameraControlFlags.Manual);
+                ((IAMVideoProcAmp)form.m_Previewer.pfDevice).Set(VideoProcAmpProperty.Gain, 0, VideoProcAmpFlags.Manual);
+                ((IAMVideoProcAmp)form.m_Previewer.pfDevice).Set(VideoProcAmpProperty.Gamma, 120, VideoProcAmpFlags.Manual);
+                // The gain box as the window first has it, above the camera's gain.
+                exposure.numericUpDownGain.Minimum = 1;
+                exposure.setupCameraBoxes();
+            });
+            try
+            {
+                Assert.Equal(new[] { -9, 0, 120 }, program.UI(() => new[] { camera(CameraControlProperty.Exposure), camera(VideoProcAmpProperty.Gain), camera(VideoProcAmpProperty.Gamma) }));
+                Assert.Equal(new decimal[] { -9, 0, 120 }, program.UI(() => new[] { exposure.numericUpDownExposure.Value, exposure.numericUpDownGain.Value, exposure.numericUpDownGamma.Value }));
+            }
+            finally
+            {
+                program.UI(() => { exposure.numericUpDownGain.Minimum = 0; set(-7, 32, 100); });
+            }
+        }
+
+        [Fact]
+        public void CalibrationSteppingTheGainByTwoStopsAtTheOriginalLevel()
+        {
+            program.UI(() =>
+            {
+                set(-7, 32, 100);
+                exposure.calibrated = false;
+                exposure.numericUpDownGain.Increment = 2;
+            });
+            try
+            {
+                program.Click(exposure, "toolStripButtonCalibrate");
+                Assert.True(program.WaitFor(() => exposure.calibrated || form.toolStripStatusLabelMessage.Text.StartsWith("Unable"), 60000));
+                Assert.True(program.UI(() => exposure.calibrated));
+                Assert.InRange(int.Parse(Regex.Match(program.UI(() => form.toolStripStatusLabelMessage.Text), @"Delta gain = (\d+)").Groups[1].Value), 18, 22);
+            }
+            finally
+            {
+                program.UI(() => { exposure.numericUpDownGain.Increment = 1; set(-7, 32, 100); });
+            }
+        }
+
+        [Fact]
         public void CalibrationFindsTheGainOfOneExposureStepAndAutoExposureFollowsIt()
         {
-            program.UI(() => set(-7, 32, 100));
+            program.UI(() => { set(-7, 32, 100); exposure.calibrated = false; });
             program.Click(exposure, "toolStripButtonCalibrate");
             Assert.True(program.WaitFor(() => exposure.calibrated, 60000));
             Match delta = Regex.Match(program.UI(() => form.toolStripStatusLabelMessage.Text), @"Delta gain = (\d+)");

@@ -113,6 +113,7 @@ namespace DSR3.Tests
             {
                 Assert.True(program.WaitFor(() => guide.StatusLabelPX.Text.StartsWith("E:") || guide.StatusLabelPX.Text.StartsWith("W:"), 20000));
                 Assert.StartsWith(pulse, guide.StatusLabelPX.Text);
+                Assert.True(program.UI(() => HasGreen((Bitmap)((PictureBox)guide.Controls.Find("pictureBox1", true).Single()).Image)));
             }
             finally
             {
@@ -121,6 +122,53 @@ namespace DSR3.Tests
                     form.scopeForm.scope.RightAscensionRate = 0;
                     guide.toolStripButtonStopGuiding_Click(null, null);
                     guide.checkBoxFlipH.Checked = false;
+                });
+            }
+        }
+
+        private static bool HasGreen(Bitmap image)
+        {
+            for (int x = 0; x < image.Width; x++)
+                for (int y = 0; y < image.Height; y++)
+                    if (image.GetPixel(x, y).ToArgb() == Color.Green.ToArgb())
+                        return true;
+            return false;
+        }
+
+        [Fact]
+        public void RateButtonsStepByTheChosenAmountWhateverTheCulture()
+        {
+            GuideForm2 guide = form.guideForm2;
+            ComboBox step = (ComboBox)guide.Controls.Find("comboBoxH", true).Single();
+            Button faster = (Button)guide.Controls.Find("buttonHFaster", true).Single();
+            Button slower = (Button)guide.Controls.Find("buttonHSlow", true).Single();
+            System.Globalization.CultureInfo culture = program.UI(() => Thread.CurrentThread.CurrentCulture);
+            double before = 0;
+            program.UI(() =>
+            {
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                // A button clicks only while its window and tab show.
+                guide.Show();
+                ((TabControl)guide.Controls.Find("tabControl1", true).Single()).SelectedTab = (TabPage)faster.Parent;
+                step.SelectedItem = "0.001";
+                faster.PerformClick();
+                before = form.scopeForm.scope.RightAscensionRate;
+                faster.PerformClick();
+            });
+            try
+            {
+                // 0.001 degrees a second more is 0.24 seconds of RA a second.
+                Assert.Equal(0.24, program.UI(() => form.scopeForm.scope.RightAscensionRate) - before, 6);
+            }
+            finally
+            {
+                program.UI(() =>
+                {
+                    slower.PerformClick();
+                    slower.PerformClick();
+                    Thread.CurrentThread.CurrentCulture = culture;
+                    form.scopeForm.scope.RightAscensionRate = 0;
+                    guide.Hide();
                 });
             }
         }
@@ -235,6 +283,8 @@ namespace DSR3.Tests
             try
             {
                 Assert.True(program.WaitFor(() => form.guiding && guide.statusLabel.Text.StartsWith("Sample")));
+                // The search square on show frames the match in green.
+                Assert.True(program.UI(() => HasGreen((Bitmap)guide.pictureBoxNew.Image)));
                 program.UI(() => form.scopeForm.gotoCoordinates(form.scopeForm.scope.RightAscension, form.scopeForm.scope.Declination + 0.1));
                 Assert.True(program.WaitFor(() => !form.guiding, 20000));
                 Assert.Equal("Lost guide target - autoguiding stopped.", program.UI(() => form.toolStripStatusLabelMessage.Text));

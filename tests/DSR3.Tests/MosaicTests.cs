@@ -23,7 +23,7 @@ namespace DSR3.Tests
         /// <summary>
         /// Records one 2x2 mosaic of one-second clips with snapshots and returns its folder.
         /// </summary>
-        private string RecordTwoByTwo(bool rotate)
+        private string RecordTwoByTwo(bool rotate, int mosaics = 1)
         {
             Mosaic mosaic = form.mosaicSettings;
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
@@ -39,7 +39,8 @@ namespace DSR3.Tests
                 mosaic.numericUpDownWidth.Value = 150;
                 mosaic.numericUpDownHeight.Value = 100;
                 mosaic.numericUpDownVideoLength.Value = 1;
-                mosaic.numericUpDownMosaics.Value = 1;
+                mosaic.numericUpDownMosaics.Value = mosaics;
+                mosaic.numericUpDownPause.Value = 3;
                 mosaic.checkBoxRotate.Checked = rotate;
             });
             program.Click(mosaic, "toolStripButtonStart");
@@ -76,6 +77,19 @@ namespace DSR3.Tests
                 Rectangle tile = new Rectangle(645, 485, 630, 470);
                 Assert.True(Difference(preview, tile, snapshot, true) * 3 < Difference(preview, tile, snapshot, false));
             }
+        }
+
+        [Fact]
+        public void AbortInThePauseBetweenMosaicsEndsTheRun()
+        {
+            Mosaic mosaic = form.mosaicSettings;
+            string mosaicFolder = RecordTwoByTwo(false, 2);
+            program.Click(mosaic, "toolStripButtonAbort");
+            Assert.True(program.WaitFor(() => form.toolStripStatusLabelMessage.Text == "Mosaic capture aborted."));
+            // Past the three seconds' pause, no second mosaic has begun.
+            System.Threading.Thread.Sleep(3000);
+            Assert.False(program.UI(() => mosaic.mosaicking));
+            Assert.Equal(4, Directory.GetFiles(Path.Combine(mosaicFolder, "Videos"), "*.avi").Length);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -50,6 +51,30 @@ namespace DSR3.Tests
             Assert.Equal("Logarithmic", form.histogram.toolStripButtonTest.Text);
             Assert.Equal(Color.Lime.ToArgb(), form.recticle.colorLine.ToArgb());
             Assert.Equal("Profile test", program.UI(() => form.toolStripStatusLabelSettings.Text));
+            program.UI(() => form.settingsForm.loadSettingsFile(Path.Combine(form.userFilePath, "DSSR_DefaultSettings.txt")));
+        }
+
+        [Fact]
+        public void ProfileSavedWhileMinimizedLoadsBack()
+        {
+            string file = Path.Combine(form.userFilePath, "Minimized test.txt");
+            program.UI(() =>
+            {
+                form.mosaicSettings.checkBoxInvertCols.Checked = true;
+                form.settingsForm.saveSettingsFile(file, false);
+                form.mosaicSettings.checkBoxInvertCols.Checked = false;
+            });
+            // As a minimized main window writes it: the state, with no position or size after it.
+            // Mono on a bare X display does not minimize, so the file is changed to that.
+            List<string> lines = File.ReadAllLines(file).ToList();
+            int state = lines.IndexOf("Normal");
+            lines[state] = "Minimized";
+            lines.RemoveRange(state + 1, 4);
+            File.WriteAllLines(file, lines);
+            program.UI(() => form.BeginInvoke((Action)(() => { try { form.settingsForm.loadSettingsFile(file); } catch (Exception) { } })));
+            // A load that fails says so in a message box.
+            Assert.False(program.Answer(DialogResult.OK, 3000));
+            Assert.True(program.UI(() => form.mosaicSettings.checkBoxInvertCols.Checked));
             program.UI(() => form.settingsForm.loadSettingsFile(Path.Combine(form.userFilePath, "DSSR_DefaultSettings.txt")));
         }
 
