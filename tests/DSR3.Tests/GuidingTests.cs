@@ -144,6 +144,7 @@ namespace DSR3.Tests
             Button slower = (Button)guide.Controls.Find("buttonHSlow", true).Single();
             System.Globalization.CultureInfo culture = program.UI(() => Thread.CurrentThread.CurrentCulture);
             double before = 0;
+            object chosen = program.UI(() => step.SelectedItem);
             program.UI(() =>
             {
                 Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
@@ -166,10 +167,14 @@ namespace DSR3.Tests
                 {
                     slower.PerformClick();
                     slower.PerformClick();
+                    step.SelectedItem = chosen;
                     Thread.CurrentThread.CurrentCulture = culture;
                     form.scopeForm.scope.RightAscensionRate = 0;
                     guide.Hide();
                 });
+                // Mono on X leaves the video shifted on the screen for a moment after a window
+                // shows; the next test reads the screen once the video has painted again.
+                Thread.Sleep(1000);
             }
         }
 
