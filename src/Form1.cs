@@ -283,7 +283,7 @@ namespace DSR3
             try
             {
                 string file = Path.Combine(topFolderCapture, "Screenshot " + screenshot.ToString("00000") + ".png");
-                using (Bitmap bm = (Bitmap)sc.CaptureWindow(pictureBoxVideo.Handle))
+                using (Image bm = sc.CaptureWindow(pictureBoxVideo.Handle))
                 {
                     bm.Save(file, ImageFormat.Png);
                 }

@@ -152,7 +152,7 @@ namespace DSR3
                     this.Refresh();
                     return;
                 }
-                if (!((AscomDriver)owner.scopeForm.scope).Connected)
+                if (!owner.scopeForm.scope.Connected)
                 {
                     owner.warningMessage("Telescope is not connected to ASCOM.");
                     this.Refresh();
@@ -451,10 +451,10 @@ namespace DSR3
                 // RA drift in pixels is divided by cos(declination) because a given RA angle spans
                 // fewer pixels away from the equator. At declination 60° the angle doubles.
                 // Towards ±90° the divisor approaches zero and the angle grows without bound.
-                double angleX = ((double)meanDeltaX) * pixelAngleX / Math.Cos(Math.PI * owner.scopeForm.scope.Declination / 180.0);
+                double angleX = meanDeltaX * pixelAngleX / Math.Cos(Math.PI * owner.scopeForm.scope.Declination / 180.0);
 
                 pixelAngleY = double.Parse(owner.scopeForm.textBoxFOVV.Text) / owner.videoHeight;
-                double angleY = ((double)meanDeltaY) * pixelAngleY;
+                double angleY = meanDeltaY * pixelAngleY;
 
                 owner.log("PixelAngleX = " + pixelAngleX.ToString("0.00000000") + ", angleX = " + angleX.ToString("0.00000000") + ", PixelAngleY = " + pixelAngleY.ToString("0.00000000") + ", angleY = " + angleY.ToString("0.00000000"));
                 owner.log("PulseRateRA: " + pulseRateRA.ToString("0.00000000") + ", PulseRateDECL: " + pulseRateDECL.ToString("0.00000000"));
@@ -1060,22 +1060,22 @@ namespace DSR3
                 if (direction > 0)
                 {
                     buffer = "P" + (char)3 + (char)16 + (char)6 + (char)high + (char)low + (char)0 + (char)0;
-                    ((AscomDriver)owner.scopeForm.scope).CommandString(buffer, true);
+                    owner.scopeForm.scope.CommandString(buffer, true);
                     owner.log("Command " + buffer);
                     // Sleep blocks the UI thread for the whole move, with no message pumping.
                     System.Threading.Thread.Sleep(time);
                     buffer = "P" + (char)3 + (char)16 + (char)6 + (char)0 + (char)0 + (char)0 + (char)0;
-                    ((AscomDriver)owner.scopeForm.scope).CommandString(buffer, true);
+                    owner.scopeForm.scope.CommandString(buffer, true);
                     owner.log("Command " + buffer);
                 }
                 else
                 {
                     buffer = "P" + (char)3 + (char)16 + (char)7 + (char)high + (char)low + (char)0 + (char)0;
-                    ((AscomDriver)owner.scopeForm.scope).CommandString(buffer, true);
+                    owner.scopeForm.scope.CommandString(buffer, true);
                     owner.log("Command " + buffer);
                     System.Threading.Thread.Sleep(time);
                     buffer = "P" + (char)3 + (char)16 + (char)7 + (char)0 + (char)0 + (char)0 + (char)0;
-                    ((AscomDriver)owner.scopeForm.scope).CommandString(buffer, true);
+                    owner.scopeForm.scope.CommandString(buffer, true);
                     owner.log("Command " + buffer);
                 }
                 owner.scopeForm.scope.TrackingRate = trackingRate;
@@ -1106,21 +1106,21 @@ namespace DSR3
                 if (direction > 0)
                 {
                     buffer = "P" + (char)3 + (char)17 + (char)6 + (char)high + (char)low + (char)0 + (char)0;
-                    ((AscomDriver)owner.scopeForm.scope).CommandString(buffer, true);
+                    owner.scopeForm.scope.CommandString(buffer, true);
                     owner.log("Command " + buffer);
                     System.Threading.Thread.Sleep(time);
                     buffer = "P" + (char)3 + (char)17 + (char)6 + (char)0 + (char)0 + (char)0 + (char)0;
-                    ((AscomDriver)owner.scopeForm.scope).CommandString(buffer, true);
+                    owner.scopeForm.scope.CommandString(buffer, true);
                     owner.log("Command " + buffer);
                 }
                 else
                 {
                     buffer = "P" + (char)3 + (char)17 + (char)7 + (char)high + (char)low + (char)0 + (char)0;
-                    ((AscomDriver)owner.scopeForm.scope).CommandString(buffer, true);
+                    owner.scopeForm.scope.CommandString(buffer, true);
                     owner.log("Command " + buffer);
                     System.Threading.Thread.Sleep(time);
                     buffer = "P" + (char)3 + (char)17 + (char)7 + (char)0 + (char)0 + (char)0 + (char)0;
-                    ((AscomDriver)owner.scopeForm.scope).CommandString(buffer, true);
+                    owner.scopeForm.scope.CommandString(buffer, true);
                     owner.log("Command " + buffer);
                 }
                 owner.scopeForm.scope.TrackingRate = trackingRate;

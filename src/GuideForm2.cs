@@ -127,12 +127,12 @@ namespace DSR3
                         if (rateH > 0)  // East
                         {
                             straCommand = "P" + (char)3 + (char)16 + (char)6 + (char)raR1 + (char)raR2 + (char)0 + (char)0;
-                            ((ASCOM.DriverAccess.Telescope)owner.scopeForm.scope).CommandString(straCommand, true);
+                            owner.scopeForm.scope.CommandString(straCommand, true);
                         }
                         else // West
                         {
                             straCommand = "P" + (char)3 + (char)16 + (char)7 + (char)raR1 + (char)raR2 + (char)0 + (char)0;
-                            ((ASCOM.DriverAccess.Telescope)owner.scopeForm.scope).CommandString(straCommand, true);
+                            owner.scopeForm.scope.CommandString(straCommand, true);
                         }
                         break;
 
@@ -187,12 +187,12 @@ namespace DSR3
                         if (rateV > 0)
                         {
                             declCommand = "P" + (char)3 + (char)17 + (char)6 + (char)decR1 + (char)decR2 + (char)0 + (char)0;
-                            ((ASCOM.DriverAccess.Telescope)owner.scopeForm.scope).CommandString(declCommand, true);
+                            owner.scopeForm.scope.CommandString(declCommand, true);
                         }
                         else
                         {
                             declCommand = "P" + (char)3 + (char)17 + (char)7 + (char)decR1 + (char)decR2 + (char)0 + (char)0;
-                            ((ASCOM.DriverAccess.Telescope)owner.scopeForm.scope).CommandString(declCommand, true);
+                            owner.scopeForm.scope.CommandString(declCommand, true);
                         }
 
                         break;
@@ -614,7 +614,7 @@ private void createTemplate(Bitmap b2)
 {
     try
     {
-        Rectangle r = new Rectangle((int)xOriginal - (int)numericUpDownTarget.Value / 2, (int)yOriginal - (int)numericUpDownTarget.Value / 2, (int)numericUpDownTarget.Value, (int)numericUpDownTarget.Value);
+        Rectangle r = new Rectangle(xOriginal - (int)numericUpDownTarget.Value / 2, yOriginal - (int)numericUpDownTarget.Value / 2, (int)numericUpDownTarget.Value, (int)numericUpDownTarget.Value);
         template = b2.Clone(r, b2.PixelFormat);
 
 
@@ -859,7 +859,7 @@ private void gotoGuide()
 
             // RA is in hours, so a degree shift is divided by 15; 0.15° is 0.01 h. The vertical
             // offset is subtracted from declination.
-            owner.scopeForm.gotoCoordinates(owner.scopeForm.scope.RightAscension + angleX / 15, owner.scopeForm.scope.Declination - (double)angleY);
+            owner.scopeForm.gotoCoordinates(owner.scopeForm.scope.RightAscension + angleX / 15, owner.scopeForm.scope.Declination - angleY);
             owner.log("Scope post-correction position =  " + owner.scopeForm.scope.RightAscension.ToString("0.000000") + ", " + owner.scopeForm.scope.Declination.ToString("0.000000"));
         }
 
@@ -1024,12 +1024,12 @@ private void pulseGuide()
         double realAngleX = pulseTimeX * pulseRateRA / 1000;
 
         //history log for SmartTrak
-        historyX.Enqueue((double)pulseTimeX);
+        historyX.Enqueue(pulseTimeX);
         while (historyX.Count > (double)numericUpDownHistory.Value)
             historyX.Dequeue();
 
         double realAngleY = pulseTimeY * pulseRateDECL / 1000;
-        historyY.Enqueue((double)pulseTimeY);
+        historyY.Enqueue(pulseTimeY);
         while (historyY.Count > (double)numericUpDownHistory.Value)
             historyY.Dequeue();
 
@@ -1453,8 +1453,8 @@ public void getSamples()
 
                 // The offset is original minus found, so a positive dH means the target appeared
                 // left of where it started.
-                dhT = (int)xOriginal - xNew;
-                dvT = (int)yOriginal - yNew;
+                dhT = xOriginal - xNew;
+                dvT = yOriginal - yNew;
 
                 totalDeltaX += dhT;
                 statusLabelDX.Text = "dH = " + dhT.ToString();
@@ -1540,7 +1540,7 @@ private bool findTemplate(System.Drawing.Bitmap b2)
         // The search area is the template box widened by the drift margin on every side. Target 50
         // and drift 50 give a 150×150 box centred on the original position. A target that moves
         // further is not found.
-        Rectangle r = new Rectangle((int)xOriginal - (int)numericUpDownTarget.Value / 2 - (int)numericUpDownDrift.Value, (int)yOriginal - (int)numericUpDownTarget.Value / 2 - (int)numericUpDownDrift.Value, (int)numericUpDownTarget.Value + 2 * (int)numericUpDownDrift.Value, (int)numericUpDownTarget.Value + 2 * (int)numericUpDownDrift.Value);
+        Rectangle r = new Rectangle(xOriginal - (int)numericUpDownTarget.Value / 2 - (int)numericUpDownDrift.Value, yOriginal - (int)numericUpDownTarget.Value / 2 - (int)numericUpDownDrift.Value, (int)numericUpDownTarget.Value + 2 * (int)numericUpDownDrift.Value, (int)numericUpDownTarget.Value + 2 * (int)numericUpDownDrift.Value);
 
         float similarityThreashold;
         ExhaustiveTemplateMatching tm;
@@ -1560,7 +1560,7 @@ private bool findTemplate(System.Drawing.Bitmap b2)
         // With one core the AForge matcher is used; otherwise myTemplateMatch gets the core count.
         if (owner.settingsForm.numericUpDownCores.Value == 1)
         {
-            m = tm.ProcessImage((Bitmap)snapshot, (Bitmap)template, r);//search for target bitmap (template) in current bitmap (snapshot)
+            m = tm.ProcessImage(snapshot, template, r);//search for target bitmap (template) in current bitmap (snapshot)
         }
         else
         {

@@ -66,7 +66,7 @@ namespace DSR3
             try
             {
                 owner = Form1;
-                this.Owner = (Form)owner;
+                this.Owner = owner;
                 InitializeComponent();
                 // Makes the right padding equal the left padding.
                 statusStrip1.Padding = new Padding(statusStrip1.Padding.Left, statusStrip1.Padding.Top, statusStrip1.Padding.Left, statusStrip1.Padding.Bottom);
@@ -587,7 +587,7 @@ namespace DSR3
             try
             {
                 //Check if we have arrived at the end and the last clip has been completed or skipped
-                if (((clip >= clipS) && ((decimal)recordedTime >= numericUpDownVideoLength.Value) && capture) || ((clip >= clipS) && !capture))
+                if (((clip >= clipS) && (recordedTime >= numericUpDownVideoLength.Value) && capture) || ((clip >= clipS) && !capture))
                 {
                     owner.m_Previewer.StopCapture();
                     capture = false; //indicates that the current capture has finished
@@ -634,7 +634,7 @@ namespace DSR3
                 }
 
                 //Count the number of seconds we have recorded
-                else if (((decimal)recordedTime < numericUpDownVideoLength.Value) && capture)
+                else if ((recordedTime < numericUpDownVideoLength.Value) && capture)
                 {
                     // Counts one per timer second. It started at 1, so the shown and progress
                     // values subtract 1.

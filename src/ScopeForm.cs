@@ -86,7 +86,7 @@ namespace DSR3
                 string rate = comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString();
                 // A SelectedIndex of -1 throws here, and the catch reports it. The deltas are then
                 // left as they were.
-                DriveRates driveRate = (DriveRates)Enum.Parse(typeof(DriveRates), (string)comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
+                DriveRates driveRate = (DriveRates)Enum.Parse(typeof(DriveRates), comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
 
                 switch (driveRate)
                 {
@@ -125,7 +125,7 @@ namespace DSR3
             try
             {
                 string rate = comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString();
-                DriveRates driveRate = (DriveRates)Enum.Parse(typeof(DriveRates), (string)comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
+                DriveRates driveRate = (DriveRates)Enum.Parse(typeof(DriveRates), comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
                 switch (driveRate)
                 {
                     case DriveRates.driveSolar:
@@ -381,7 +381,7 @@ namespace DSR3
                 if (scope == null) { return; }
 
                 string rate = comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString();
-                DriveRates newRate = (DriveRates)Enum.Parse(typeof(DriveRates), (string)comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
+                DriveRates newRate = (DriveRates)Enum.Parse(typeof(DriveRates), comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
                 owner.statusMessage("Drive rate changed to " + newRate.ToString());
                 // A mount that does not support the chosen rate throws here, and the error is
                 // shown with a "scopeForm:" prefix.

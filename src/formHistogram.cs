@@ -92,7 +92,7 @@ namespace DSR3
                 }
             }
             bm.UnlockBits(data);
-            return (double)sum / (3.0 * bm.Width * bm.Height);
+            return sum / (3.0 * bm.Width * bm.Height);
         }
 
         private void pictureBoxHistogram_Paint(object sender, PaintEventArgs e)
