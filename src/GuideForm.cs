@@ -232,7 +232,7 @@ namespace DSR3
                     if (getSamples()) {
                         Application.DoEvents();
                         guidePulseGEM();
-                    } else if (checkBoxDarkTrak.Checked) {
+                    } else if (checkBoxSmartTrak.Checked) {
                         Application.DoEvents();
                         pseudoGuidePulseGEM();
                     }
@@ -419,12 +419,12 @@ namespace DSR3
         /// <summary>
         /// The 'Enable SmartTrak' checkBox has been ticked or un-ticked.
         /// </summary>
-        private void checkBoxDarkTrak_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxSmartTrak_CheckedChanged(object sender, EventArgs e)
         {
             try
             {
                 // Returns early while guiding so a tick during a run changes nothing.
-                if (checkBoxDarkTrak.Checked && smartTracking) return;      // timer is already running
+                if (checkBoxSmartTrak.Checked && smartTracking) return;      // timer is already running
                 if (owner.guiding) return;      // ignore if in the middle of guiding
             }
             catch (Exception ex)
@@ -432,7 +432,7 @@ namespace DSR3
                 owner.errorMessage(ex.Message);
                 owner.log(ex.ToString());
             }
-        } // end checkBoxDarkTrak_CheckedChanged
+        } // end checkBoxSmartTrak_CheckedChanged
 
 
 
@@ -721,8 +721,8 @@ namespace DSR3
 
                     pictureBoxNew.Image = found;
                     if (oldFound != null) oldFound.Dispose();
-                    DateTime thenNow = DateTime.Now;
-                    TimeSpan interval = thenNow - thenSwap;
+                    DateTime now = DateTime.Now;
+                    TimeSpan interval = now - thenSwap;
                     // The swap interval is in whole seconds. Only the template image is replaced;
                     // xOriginal and yOriginal stay fixed, so drift is still measured against the
                     // first lock point.
@@ -1300,7 +1300,7 @@ namespace DSR3
         private System.Windows.Forms.ToolStripButton toolStripButtonSTOP;
         public System.Windows.Forms.TrackBar trackBarRA;
         public System.Windows.Forms.TrackBar trackBarDecl;
-        public System.Windows.Forms.CheckBox checkBoxDarkTrak;
+        public System.Windows.Forms.CheckBox checkBoxSmartTrak;
         private System.Windows.Forms.ToolStripButton toolStripButtonStopGuiding;
         public System.Windows.Forms.CheckBox checkBoxSwap;
         private System.Windows.Forms.Label label5;
@@ -1390,7 +1390,7 @@ namespace DSR3
             this.StatusLabelRA = new System.Windows.Forms.ToolStripStatusLabel();
             this.StatusLabelDecl = new System.Windows.Forms.ToolStripStatusLabel();
             this.trackBarDecl = new System.Windows.Forms.TrackBar();
-            this.checkBoxDarkTrak = new System.Windows.Forms.CheckBox();
+            this.checkBoxSmartTrak = new System.Windows.Forms.CheckBox();
             this.checkBoxSwap = new System.Windows.Forms.CheckBox();
             this.label5 = new System.Windows.Forms.Label();
             this.numericUpDownAggression = new System.Windows.Forms.NumericUpDown();
@@ -1848,16 +1848,16 @@ namespace DSR3
             this.trackBarDecl.Value = 50;
             this.trackBarDecl.Scroll += new System.EventHandler(this.trackBarDecl_Scroll);
             // 
-            // checkBoxDarkTrak
+            // checkBoxSmartTrak
             // 
-            this.checkBoxDarkTrak.AutoSize = true;
-            this.checkBoxDarkTrak.Location = new System.Drawing.Point(12, 55);
-            this.checkBoxDarkTrak.Name = "checkBoxDarkTrak";
-            this.checkBoxDarkTrak.Size = new System.Drawing.Size(111, 17);
-            this.checkBoxDarkTrak.TabIndex = 28;
-            this.checkBoxDarkTrak.Text = "Enable SmartTrak";
-            this.checkBoxDarkTrak.UseVisualStyleBackColor = true;
-            this.checkBoxDarkTrak.CheckedChanged += new System.EventHandler(this.checkBoxDarkTrak_CheckedChanged);
+            this.checkBoxSmartTrak.AutoSize = true;
+            this.checkBoxSmartTrak.Location = new System.Drawing.Point(12, 55);
+            this.checkBoxSmartTrak.Name = "checkBoxSmartTrak";
+            this.checkBoxSmartTrak.Size = new System.Drawing.Size(111, 17);
+            this.checkBoxSmartTrak.TabIndex = 28;
+            this.checkBoxSmartTrak.Text = "Enable SmartTrak";
+            this.checkBoxSmartTrak.UseVisualStyleBackColor = true;
+            this.checkBoxSmartTrak.CheckedChanged += new System.EventHandler(this.checkBoxSmartTrak_CheckedChanged);
             // 
             // checkBoxSwap
             // 
@@ -1934,7 +1934,7 @@ namespace DSR3
             this.ControlBox = false;
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.checkBoxSwap);
-            this.Controls.Add(this.checkBoxDarkTrak);
+            this.Controls.Add(this.checkBoxSmartTrak);
             this.Controls.Add(this.statusStrip3);
             this.Controls.Add(this.statusStrip2);
             this.Controls.Add(this.toolStrip1);

@@ -96,10 +96,10 @@ namespace DSR3
                 this.comboBoxV.SelectedIndex = 5;
                 updateGUI();
             }
-            catch (Exception loupeEx)
+            catch (Exception ex)
             { 
-                owner.errorMessage("setRateH: " + loupeEx.Message);
-                owner.log(loupeEx.ToString()); owner.log(loupeEx.ToString());
+                owner.errorMessage("setRateH: " + ex.Message);
+                owner.log(ex.ToString()); owner.log(ex.ToString());
             }
         }
 
@@ -159,10 +159,10 @@ namespace DSR3
 
                 owner.log("RateH set to " + rateH.ToString("0.000000"));
             }
-            catch (Exception loupeEx)
+            catch (Exception ex)
             {
-                owner.errorMessage("setRateH: " + loupeEx.Message);
-                owner.log(loupeEx.ToString());
+                owner.errorMessage("setRateH: " + ex.Message);
+                owner.log(ex.ToString());
             }
 
         }
@@ -219,10 +219,10 @@ namespace DSR3
                 labelDeclRate.Text = rateV.ToString("0.000000");
                 owner.log("RateV set to " + rateV.ToString("0.000000"));
             }
-            catch (Exception loupeEx)
+            catch (Exception ex)
             {
-                owner.errorMessage("setRateV: " + loupeEx.Message);
-                owner.log(loupeEx.ToString());
+                owner.errorMessage("setRateV: " + ex.Message);
+                owner.log(ex.ToString());
                 owner.log("RateV set to " + rateV.ToString("0.000000"));
            }
         }
@@ -233,8 +233,8 @@ namespace DSR3
             {
                 this.Hide();
             }
-            catch (Exception loupeEx)
-            { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+            catch (Exception ex)
+            { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
         }
 
         private void GuideForm2_MouseEnter(object sender, EventArgs e)
@@ -300,8 +300,8 @@ private void toolStripButtonChooser_Click(object sender, EventArgs e)
     {
         loupe2.Show();
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message);owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message);owner.log(ex.ToString()); }
 
 }
 public void toolStripButtonStopGuiding_Click(object sender, EventArgs e)
@@ -343,8 +343,8 @@ public void toolStripButtonStopGuiding_Click(object sender, EventArgs e)
 
 
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -356,8 +356,8 @@ private void toolStripButtonReset_Click(object sender, EventArgs e)
         owner.statusMessage("Guide variables have been reset.");
         this.Text = "Guide variables have been reset.";
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -373,8 +373,8 @@ private void toolStripButtonSTOP_Click(object sender, EventArgs e)
         owner.allStop();
         
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -385,8 +385,8 @@ private void toolStripButtonTest_Click(object sender, EventArgs e)
         this.Cursor = Cursors.Cross;
 
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -476,10 +476,10 @@ internal void startGuiding()
 this.Text = "Paused for " + numericUpDownTimer.Value.ToString() + " seconds between samples.";
     label3.Text = "Target 1";
     }
-    catch (Exception loupeEx)
+    catch (Exception ex)
     {
-        owner.errorMessage("Guider2 startGuiding:" + loupeEx.Message);
-        owner.log(loupeEx.ToString());
+        owner.errorMessage("Guider2 startGuiding:" + ex.Message);
+        owner.log(ex.ToString());
     }
 
 }
@@ -528,10 +528,10 @@ private void getInitialTrackRates()
         owner.log("IrH = " + rateH.ToString("0.00000000") + ", IrV = " + rateV.ToString("0.00000000"));
 
     }
-    catch (Exception loupeEx)
+    catch (Exception ex)
     {
-        owner.errorMessage(loupeEx.Message);
-        owner.log(loupeEx.ToString());
+        owner.errorMessage(ex.Message);
+        owner.log(ex.ToString());
     }
 
 }
@@ -598,10 +598,10 @@ private void setInitialTrackRates()
         owner.log("IrH = " + rateH.ToString("0.00000000") + ", IrV = " + rateV.ToString("0.00000000"));
 
     }
-    catch (Exception loupeEx)
+    catch (Exception ex)
     {
-        owner.errorMessage(loupeEx.Message);
-        owner.log(loupeEx.ToString());
+        owner.errorMessage(ex.Message);
+        owner.log(ex.ToString());
     }
 
 }
@@ -642,8 +642,8 @@ private void createTemplate(Bitmap b2)
         pictureBox1.Image = template;
     }
 
-    catch (Exception loupeEx)
-    { owner.errorMessage (loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage (ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -656,8 +656,8 @@ internal void resetVariables()
         historyTime.Clear();
         totalPulseGuideTime = 0.0;
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -774,8 +774,8 @@ private void timerGuide_Tick(object sender, EventArgs e)
         timerGuide.Start();
         Application.DoEvents();
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void directGuide()
@@ -790,8 +790,8 @@ private void directGuide()
             directCalibrate();
         }
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 private void directCalibrate()
 {
@@ -801,8 +801,8 @@ private void directCalibrate()
 
         setInitialTrackRates();
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void gotoGuide()
@@ -812,15 +812,15 @@ private void gotoGuide()
         string straResult = null;
 
         //calculate ra shift from mean dither x
-        double radAngleX = double.Parse(owner.scopeForm.textBoxFOVH.Text) / (double)owner.videoWidth;
+        double pixelAngleX = double.Parse(owner.scopeForm.textBoxFOVH.Text) / (double)owner.videoWidth;
         // GoTo mode adds the configured pixel offsets before converting to an angle.
-        double angleX = (meanDeltaX + (double)numericUpDownOffsetH.Value) * radAngleX / Math.Cos(Math.PI * owner.scopeForm.scope.Declination / 180);
+        double angleX = (meanDeltaX + (double)numericUpDownOffsetH.Value) * pixelAngleX / Math.Cos(Math.PI * owner.scopeForm.scope.Declination / 180);
 
         //calculate dec shift from mean dither x
-        double radAngleY = double.Parse(owner.scopeForm.textBoxFOVV.Text) / (double)owner.videoHeight;
-        double angleY = (meanDeltaY + (double)numericUpDownOffsetV.Value) * radAngleY;
+        double pixelAngleY = double.Parse(owner.scopeForm.textBoxFOVV.Text) / (double)owner.videoHeight;
+        double angleY = (meanDeltaY + (double)numericUpDownOffsetV.Value) * pixelAngleY;
 
-        owner.log("PixelAngleX = " + (radAngleX).ToString("0.00000000") + ", angleX = " + (angleX).ToString("0.00000000") + ", PixelAngleY = " + (radAngleY).ToString("0.00000000") + ", angleY = " + (angleY).ToString("0.00000000"));
+        owner.log("PixelAngleX = " + (pixelAngleX).ToString("0.00000000") + ", angleX = " + (angleX).ToString("0.00000000") + ", PixelAngleY = " + (pixelAngleY).ToString("0.00000000") + ", angleY = " + (angleY).ToString("0.00000000"));
 
         //flip pulse times if required
         if (checkBoxFlipH.Checked)
@@ -870,8 +870,8 @@ private void gotoGuide()
         statusLabel.Text = "Paused... ";
 
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void pulseGuide()
@@ -885,16 +885,16 @@ private void pulseGuide()
         pulseRateDECL = owner.scopeForm.scope.GuideRateDeclination;
 
         //calculate ra shift from mean dither x
-        double radAngleX = double.Parse(owner.scopeForm.textBoxFOVH.Text) / (double)owner.videoWidth;
+        double pixelAngleX = double.Parse(owner.scopeForm.textBoxFOVH.Text) / (double)owner.videoWidth;
         // RA offsets are divided by cos(dec) because one pixel spans more RA away from the
         // equator. At dec 60 the angle doubles.
-        double angleX = meanDeltaX * radAngleX / Math.Cos(Math.PI * owner.scopeForm.scope.Declination / 180);
+        double angleX = meanDeltaX * pixelAngleX / Math.Cos(Math.PI * owner.scopeForm.scope.Declination / 180);
 
         //calculate dec shift from mean dither x
-        double radAngleY = double.Parse(owner.scopeForm.textBoxFOVV.Text) / (double)owner.videoHeight;
-        double angleY = meanDeltaY * radAngleY;
+        double pixelAngleY = double.Parse(owner.scopeForm.textBoxFOVV.Text) / (double)owner.videoHeight;
+        double angleY = meanDeltaY * pixelAngleY;
 
-        owner.log("PixelAngleX = " + radAngleX.ToString("0.00000000") + ", angleX = " + angleX.ToString("0.00000000") + ", PixelAngleY = " + radAngleY.ToString("0.00000000") + ", angleY = " + angleY.ToString("0.00000000"));
+        owner.log("PixelAngleX = " + pixelAngleX.ToString("0.00000000") + ", angleX = " + angleX.ToString("0.00000000") + ", PixelAngleY = " + pixelAngleY.ToString("0.00000000") + ", angleY = " + angleY.ToString("0.00000000"));
 
         owner.log("PulseRateRA: " + pulseRateRA.ToString("0.00000000") + ", PulseRateDECL: " + pulseRateDECL.ToString("0.00000000"));
 
@@ -1051,8 +1051,8 @@ private void pulseGuide()
         Refresh();
         Application.DoEvents();
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void smartPulseGuide()
@@ -1149,8 +1149,8 @@ private void smartPulseGuide()
         this.Text = "Paused for " + numericUpDownTimer.Value.ToString() + " seconds between samples - SmartTraking";
         Refresh();
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void adjustRates()
@@ -1303,8 +1303,8 @@ private void adjustRates()
         azThen = owner.scopeForm.scope.Azimuth;
         thenAltAz = DateTime.Now;
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void adjustRatesOLD1()
@@ -1377,8 +1377,8 @@ private void adjustRatesOLD1()
 
         owner.log("NEW rH = " + rateH.ToString("0.00000000") + ", rV = " + rateV.ToString("0.00000000"));
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 
 
@@ -1391,7 +1391,7 @@ public void getSamples()
       
         int dhT;
         int dvT;
-        string stregult;
+        string message;
         int successes = 0;
 
         meanDeltaX = 0;
@@ -1517,15 +1517,15 @@ owner.log("Successes = " + successes.ToString());
 
         nowSample = DateTime.Now;
         tsSample = nowSample - thenSample;
-        stregult = "Search = " + tsSample.TotalMilliseconds.ToString("0") + "ms";
+        message = "Search = " + tsSample.TotalMilliseconds.ToString("0") + "ms";
 
-        StatusLabelSearch.Text = stregult;
-        owner.log(stregult);
+        StatusLabelSearch.Text = message;
+        owner.log(message);
 
         Refresh();
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -1546,7 +1546,7 @@ private bool findTemplate(System.Drawing.Bitmap b2)
         ExhaustiveTemplateMatching tm;
         myTemplateMatch tmc;
         TemplateMatch[] m;
-        string stregult;
+        string message;
         System.Drawing.Imaging.BitmapData dataSep;
         Rectangle rc;
 
@@ -1568,13 +1568,13 @@ private bool findTemplate(System.Drawing.Bitmap b2)
 
         }
 
-        stregult = null;
+        message = null;
 
         if (m.Length == 0)  // Check for equality
         {
-            stregult = "No match (M)";
-            toolStripStatusLabelSimilarity.Text = stregult;
-            owner.log(stregult);
+            message = "No match (M)";
+            toolStripStatusLabelSimilarity.Text = message;
+            owner.log(message);
             return false;
         }
 
@@ -1606,16 +1606,16 @@ private bool findTemplate(System.Drawing.Bitmap b2)
             double levelMatch = owner.histogram.getMean(match);
 
             // check levels
-            double levelPercent = levelMatch / levelTemplate;
+            double levelRatio = levelMatch / levelTemplate;
             double deltaLevel = (double)numericUpDownLevelDelta.Value / 100;
 
-            StatusLabelLevels.Text = "Levels: " + (100 * levelPercent).ToString("0.0") + "%";
+            StatusLabelLevels.Text = "Levels: " + (100 * levelRatio).ToString("0.0") + "%";
 
-            if ((levelPercent < 1 - deltaLevel) || (levelPercent > 1 + deltaLevel))    // Check for equality
+            if ((levelRatio < 1 - deltaLevel) || (levelRatio > 1 + deltaLevel))    // Check for equality
             {
-                stregult = "No match (L)";
-                toolStripStatusLabelSimilarity.Text = stregult;
-                owner.log(stregult);
+                message = "No match (L)";
+                toolStripStatusLabelSimilarity.Text = message;
+                owner.log(message);
                 return false;
             }
 
@@ -1625,7 +1625,7 @@ private bool findTemplate(System.Drawing.Bitmap b2)
             xNew = m[0].Rectangle.Left + m[0].Rectangle.Width / 2;
             yNew = m[0].Rectangle.Top + m[0].Rectangle.Height / 2;
 
-            stregult = "Best match = " + (1000 * m[0].Similarity).ToString("000.0");
+            message = "Best match = " + (1000 * m[0].Similarity).ToString("000.0");
 
 
         // Lock image
@@ -1643,21 +1643,21 @@ private bool findTemplate(System.Drawing.Bitmap b2)
         Bitmap oldFound = found;
         found = snapshot.Clone(r,snapshot.PixelFormat);
 
-        stregult = "Sim: " + (1000 * m[0].Similarity).ToString("000.0");
+        message = "Sim: " + (1000 * m[0].Similarity).ToString("000.0");
 
         if (m.Count() > 1)
         {
-            stregult += " (" + (1000 * m[1].Similarity).ToString("000.0") + ")";
+            message += " (" + (1000 * m[1].Similarity).ToString("000.0") + ")";
         }
         else
         {
-            stregult += " (0)";
+            message += " (0)";
 
         }
 
 
-            toolStripStatusLabelSimilarity.Text = stregult;
-            owner.log(stregult);
+            toolStripStatusLabelSimilarity.Text = message;
+            owner.log(message);
             pictureBox1.Image = found;
             if (oldFound != null) oldFound.Dispose();
 
@@ -1678,8 +1678,8 @@ private bool findTemplate(System.Drawing.Bitmap b2)
             }
             return true;
         }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); return false; }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); return false; }
 
 }
 
@@ -1698,8 +1698,8 @@ public void updateGUI()
 
         groupBox2.Top = offset;
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -1708,9 +1708,9 @@ private void GuideForm2_Resize(object sender, EventArgs e)
 {
     try
     { updateGUI(); }
-    catch (Exception loupeEx)
+    catch (Exception ex)
 
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -1721,9 +1721,9 @@ private void numericUpDownTarget_ValueChanged(object sender, EventArgs e)
 
         loupe2.reDraw();
     }
-    catch (Exception loupeEx)
+    catch (Exception ex)
 
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -1734,9 +1734,9 @@ private void numericUpDownDrift_ValueChanged(object sender, EventArgs e)
 
         loupe2.reDraw();
     }
-    catch (Exception loupeEx)
+    catch (Exception ex)
 
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -1754,9 +1754,9 @@ private void buttonRates_Click(object sender, EventArgs e)
         }
 
     }
-    catch (Exception loupeEx)
+    catch (Exception ex)
 
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void GuideForm2_Shown(object sender, EventArgs e)
@@ -1774,8 +1774,8 @@ private void GuideForm2_Shown(object sender, EventArgs e)
         }
             
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 public void calibrate()
@@ -1827,7 +1827,7 @@ public void calibrate()
         decimal savedSamples = numericUpDownSamples.Value;
         DateTime now = DateTime.Now;
 
-        double totalduration = 0;
+        double finalOffset = 0;
         double movement = 0;
         double timeDuration = 0;
         do
@@ -1839,7 +1839,7 @@ public void calibrate()
             {
 
                 movement = Math.Sqrt(meanDeltaX * meanDeltaX + meanDeltaY * meanDeltaY);
-                totalduration = meanDeltaX;
+                finalOffset = meanDeltaX;
 
                 TimeSpan ts = DateTime.Now - now;
                 timeDuration = ts.TotalSeconds;
@@ -1863,8 +1863,8 @@ public void calibrate()
         // over 40 px that is 0.00208°/px, and ×640 px ≈ 1.33° horizontal FOV at zoom 1.
         double angleX = siderealRate * timeDuration * Math.Cos(Math.PI * owner.scopeForm.scope.Declination / 180);
         owner.log("aPS = " + siderealRate.ToString("0.000000") + ", aH = " + angleX.ToString("0.000000"));
-        double radAngleX = angleX / movement;
-        double deltaScopeFOVH = (double)owner.videoWidth * radAngleX * owner.zoom;
+        double pixelAngleX = angleX / movement;
+        double deltaScopeFOVH = (double)owner.videoWidth * pixelAngleX * owner.zoom;
         // The vertical FOV comes from the video aspect ratio, not from a measurement.
         double deltaScopeFOVV = deltaScopeFOVH * (double)owner.videoHeight / (double)owner.videoWidth;
 
@@ -1873,7 +1873,7 @@ public void calibrate()
         bool calculatedFlipH = false;
         // A positive final horizontal offset means the drift came out with the opposite sign to
         // the one guiding expects, so Flip H is suggested.
-        if (totalduration > 0)
+        if (finalOffset > 0)
         {
             calculatedFlipH = true;
             owner.log("Flip H true.");
@@ -1898,7 +1898,7 @@ public void calibrate()
         owner.guiding = true;
 
 
-        totalduration = 0;
+        finalOffset = 0;
         // A fixed 0.01 deg/s vertical rate is used only to find the sign of vertical motion for
         // Flip V. The rate is set back to 0 afterwards.
         rateV = 0.01;
@@ -1911,7 +1911,7 @@ public void calibrate()
             {
 
                 movement = Math.Sqrt(meanDeltaX * meanDeltaX + meanDeltaY * meanDeltaY);
-                totalduration = meanDeltaY;
+                finalOffset = meanDeltaY;
 
 
                 Text = "Target movement = " + movement.ToString("0.000000");
@@ -1929,7 +1929,7 @@ public void calibrate()
 
         bool calculatedFlipV = false;
 
-        if (totalduration < 0)
+        if (finalOffset < 0)
         {
             calculatedFlipV = true;
             owner.log("Flip V checked.");
@@ -1974,8 +1974,8 @@ public void calibrate()
 
         Text = "Finished calibration routine.";
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 
@@ -1998,8 +1998,8 @@ public void trackBarRA_Scroll(object sender, EventArgs e)
         owner.log(straResult);
 
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 public void trackBarDecl_Scroll(object sender, EventArgs e)
@@ -2020,8 +2020,8 @@ public void trackBarDecl_Scroll(object sender, EventArgs e)
         owner.log(straResult);
 
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void buttonHSlow_Click(object sender, EventArgs e)
@@ -2035,8 +2035,8 @@ private void buttonHSlow_Click(object sender, EventArgs e)
         setRateH();
         Text = "Horizontal rate set to " + rateH.ToString("0.000000") + "deg/s";
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void buttonHFaster_Click(object sender, EventArgs e)
@@ -2047,8 +2047,8 @@ private void buttonHFaster_Click(object sender, EventArgs e)
         setRateH();
         Text = "Horizontal rate set to " + rateH.ToString("0.000000") + "deg/s";
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void buttonVSlow_Click(object sender, EventArgs e)
@@ -2059,8 +2059,8 @@ private void buttonVSlow_Click(object sender, EventArgs e)
         setRateV();
         Text = "Vertical rate set to " + rateV.ToString("0.000000") + "deg/s";
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 
@@ -2073,8 +2073,8 @@ private void buttonVFaster_Click(object sender, EventArgs e)
         setRateV();
         Text = "Vertical rate set to " + rateV.ToString("0.000000") + "deg/s";
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void buttonTrack_Click(object sender, EventArgs e)
@@ -2087,8 +2087,8 @@ private void buttonTrack_Click(object sender, EventArgs e)
         labelRARate.Text = "0.0";
         labelDeclRate.Text = "0.0";
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void toolStripButtonGraph_Click(object sender, EventArgs e)
@@ -2097,8 +2097,8 @@ private void toolStripButtonGraph_Click(object sender, EventArgs e)
     {
         owner.graphForm.Show();
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void buttonBackColor_Click(object sender, EventArgs e)
@@ -2107,8 +2107,8 @@ private void buttonBackColor_Click(object sender, EventArgs e)
     {
         owner.graphForm.toolStripButtonBackColor_Click(this, null);
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void buttonForeColor_Click(object sender, EventArgs e)
@@ -2117,8 +2117,8 @@ private void buttonForeColor_Click(object sender, EventArgs e)
     {
         owner.graphForm.toolStripButtonColorGrid_Click(this,null);
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void buttonmDHColor_Click(object sender, EventArgs e)
@@ -2127,8 +2127,8 @@ private void buttonmDHColor_Click(object sender, EventArgs e)
     {
         owner.graphForm.toolStripButtonColormDH_Click(this, null);
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void buttonmDVColor_Click(object sender, EventArgs e)
@@ -2137,8 +2137,8 @@ private void buttonmDVColor_Click(object sender, EventArgs e)
     {
         owner.graphForm.toolStripButtonColormDV_Click(this, null);
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void toolStripComboBoxMethod_SelectedIndexChanged(object sender, EventArgs e)
@@ -2158,8 +2158,8 @@ private void toolStripComboBoxMethod_SelectedIndexChanged(object sender, EventAr
         }
 
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 }
 
 private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
@@ -2186,8 +2186,8 @@ private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
 
        }
     }
-    catch (Exception loupeEx)
-    { owner.errorMessage(loupeEx.Message); owner.log(loupeEx.ToString()); }
+    catch (Exception ex)
+    { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
 
 }
 

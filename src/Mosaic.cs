@@ -516,7 +516,7 @@ namespace DSR3
                 tileS = colS * rowS;
                 if (checkBoxExposure.Checked)
                 {
-                    exposureS = owner.exposureForm.exposureZ;
+                    exposureS = owner.exposureForm.exposureS;
                     // A zero count would give zero clips, so the end test would pass on the first
                     // tick and nothing would be recorded.
                     if (exposureS == 0) exposureS = 1; //The mosaic will not start otherwise!
@@ -555,8 +555,8 @@ namespace DSR3
             try
             {
                 // One folder per run, named to the second.
-                string underscore = Path.Combine(owner.topFolderCapture, "Mosaic " + DateTime.Now.Year + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00"));
-                Directory.CreateDirectory(underscore);
+                string folder = Path.Combine(owner.topFolderCapture, "Mosaic " + DateTime.Now.Year + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00"));
+                Directory.CreateDirectory(folder);
                 if (owner.settingsForm.checkBoxVideos.Checked) 
                 {
                     // With the videos option, clips from all runs go to one shared Videos folder.
@@ -566,10 +566,10 @@ namespace DSR3
                 }
                 else
                 {
-                    owner.videoFolder = underscore + @"\Videos";
+                    owner.videoFolder = folder + @"\Videos";
                     Directory.CreateDirectory(owner.videoFolder);
                 }
-                return underscore;
+                return folder;
             }
             catch (Exception e)
             {
@@ -612,8 +612,8 @@ namespace DSR3
                     //Save the current mosaicBitmap
                     for (int exp = 1; exp <= exposureS; exp++)
                     {
-                        string jpgFile = Path.Combine(mosaicFolder, mosaicBaseName + " X" + exp + " preview.png");
-                        mosPrev[exp].Save(jpgFile, ImageFormat.Png);
+                        string pngFile = Path.Combine(mosaicFolder, mosaicBaseName + " X" + exp + " preview.png");
+                        mosPrev[exp].Save(pngFile, ImageFormat.Png);
                     }
 
                     mosaic++;
@@ -695,8 +695,8 @@ namespace DSR3
                         owner.statusMessage("Mosaic capture terminated by user.");
                         for (int exp = 1; exp <= exposureS; exp++)
                         {
-                            string jpgFile = Path.Combine(mosaicFolder, mosaicBaseName + " X" + exp + " preview.png");
-                            mosPrev[exp].Save(jpgFile, ImageFormat.Png);
+                            string pngFile = Path.Combine(mosaicFolder, mosaicBaseName + " X" + exp + " preview.png");
+                            mosPrev[exp].Save(pngFile, ImageFormat.Png);
                         }
                     }
                 }
@@ -959,8 +959,8 @@ namespace DSR3
                 //Save the temporary mosaicBitmap using non-lossy compression
                 for (int i = 1; i <= exposureS; i++)
                 {
-                    string jpgFile = Path.Combine(mosaicFolder, mosaicBaseName + " X" + i + " preview.png");
-                    mosPrev[i].Save(jpgFile, ImageFormat.Png);
+                    string pngFile = Path.Combine(mosaicFolder, mosaicBaseName + " X" + i + " preview.png");
+                    mosPrev[i].Save(pngFile, ImageFormat.Png);
                 }
 
                 // Blocks the UI for two seconds while the warning is shown.

@@ -199,14 +199,14 @@ namespace DSR3
         {
             try
             {
-                Chooser const_chooser = null;
-                const_chooser = new Chooser();
+                Chooser chooser = null;
+                chooser = new Chooser();
 
                 // Set device type so this form shows only telescopes
-                const_chooser.DeviceType = "Telescope";
+                chooser.DeviceType = "Telescope";
 
                 // Show the form and obtain the results
-                scopeName = const_chooser.Choose(scopeName);
+                scopeName = chooser.Choose(scopeName);
                 owner.log("Telescope chosen: " + scopeName);
 
                 Telescope newScope = new Telescope(scopeName);

@@ -88,7 +88,7 @@ namespace DSR3
                 sw.WriteLine("// guide form ---------------------------");
                 sw.WriteLine(owner.guideForm.checkBoxSwap.Checked);
                 sw.WriteLine(owner.guideForm.numericUpDownInterval.Value);
-                sw.WriteLine(owner.guideForm.checkBoxDarkTrak.Checked);
+                sw.WriteLine(owner.guideForm.checkBoxSmartTrak.Checked);
                 sw.WriteLine(owner.guideForm.numericUpDownSimilarity.Value);
                 sw.WriteLine(owner.guideForm.numericUpDownTarget.Value);
                 sw.WriteLine(owner.guideForm.numericUpDownBox.Value);
@@ -251,7 +251,7 @@ namespace DSR3
                     sr.ReadLine();
                     owner.guideForm.checkBoxSwap.Checked = Boolean.Parse(sr.ReadLine());
                     owner.guideForm.numericUpDownInterval.Value = Int32.Parse(sr.ReadLine());
-                    owner.guideForm.checkBoxDarkTrak.Checked = Boolean.Parse(sr.ReadLine());
+                    owner.guideForm.checkBoxSmartTrak.Checked = Boolean.Parse(sr.ReadLine());
                     owner.guideForm.numericUpDownSimilarity.Value = Int32.Parse(sr.ReadLine());
                     owner.guideForm.numericUpDownTarget.Value = Int32.Parse(sr.ReadLine());
                     owner.guideForm.numericUpDownBox.Value = Int32.Parse(sr.ReadLine());
@@ -491,18 +491,18 @@ namespace DSR3
         {
             try
             {
-                SaveFileDialog ofd = new SaveFileDialog();
-                ofd.FileName = "DSSR_Settings";
-                ofd.Filter = "Settings files|*.txt";
-                ofd.Title = "Name settings file to save";
-                ofd.InitialDirectory = owner.userFilePath;
-                if (ofd.ShowDialog() == DialogResult.Cancel)
+                SaveFileDialog sfd = new SaveFileDialog();
+                sfd.FileName = "DSSR_Settings";
+                sfd.Filter = "Settings files|*.txt";
+                sfd.Title = "Name settings file to save";
+                sfd.InitialDirectory = owner.userFilePath;
+                if (sfd.ShowDialog() == DialogResult.Cancel)
                 {
                     owner.errorMessage("User did not select file.");
                     return;
                 }
 
-                string settingsFile = ofd.FileName;
+                string settingsFile = sfd.FileName;
                 saveSettingsFile(settingsFile,false);
                 owner.statusMessage("Saved current settings at: " + settingsFile);
             }

@@ -30,12 +30,12 @@ namespace DSR3
         
         public bool autoExposure = true;
         // multiple exposures
-        public int exposureZ;
+        public int exposureS;
         private int currentExposure, currentGain, currentGamma;
         /// <summary>
         /// The three lists are parallel: index i holds the exposure, gain and gamma of preset i.
         /// Index 0 is a placeholder, so preset numbers shown in numericUpDownExpNo run from 1 to
-        /// exposureZ.
+        /// exposureS.
         /// </summary>
         public ArrayList exposureList, gainList, gammaList;
         // AutoExpose variables
@@ -143,14 +143,14 @@ namespace DSR3
                     exposureList.Add(currentExposure);
                     gainList.Add(currentGain);
                     gammaList.Add(currentGamma);
-                    exposureZ++;
+                    exposureS++;
                     // Maximum is raised before Value, because NumericUpDown rejects a value above
                     // its maximum. Setting Value also raises ValueChanged, which loads the preset
                     // back into the camera.
-                    numericUpDownExpNo.Maximum = exposureZ;
-                    numericUpDownExpNo.Value = exposureZ;
+                    numericUpDownExpNo.Maximum = exposureS;
+                    numericUpDownExpNo.Value = exposureS;
                     numericUpDownExpNo.Minimum = 1;
-                    label1.Text = "Number of exposures " + exposureZ.ToString();
+                    label1.Text = "Number of exposures " + exposureS.ToString();
                     this.Refresh();
                 }
             }
@@ -234,7 +234,7 @@ namespace DSR3
 
         /// <summary>
         /// Applies preset number exp from the lists, then blocks the UI thread for the settle time
-        /// so later frames reflect the new settings. exp must be from 1 to exposureZ; 0 is the
+        /// so later frames reflect the new settings. exp must be from 1 to exposureS; 0 is the
         /// placeholder.
         /// </summary>
         public bool loadExposure(int exp)
@@ -310,16 +310,16 @@ namespace DSR3
                 gammaList.RemoveAt((int)numericUpDownExpNo.Value);
                 owner.statusMessage("Exposure number " + ((int)numericUpDownExpNo.Value).ToString() + " deleted."); 
                 numericUpDownExpNo.Minimum = 1;
-                exposureZ--;
+                exposureS--;
                 // Lowering Maximum pulls Value down when it was the last preset, which can raise
                 // ValueChanged.
-                numericUpDownExpNo.Maximum = exposureZ;
+                numericUpDownExpNo.Maximum = exposureS;
                 // Once the last preset is deleted, only the placeholder remains, so nothing is
                 // loaded.
-                if (exposureZ>0)
+                if (exposureS>0)
                     loadExposure((int)numericUpDownExpNo.Value);
-                label1.Text = "Number of exposures = " + exposureZ.ToString();
-                owner.statusMessage("Number of exposures = " + exposureZ.ToString());
+                label1.Text = "Number of exposures = " + exposureS.ToString();
+                owner.statusMessage("Number of exposures = " + exposureS.ToString());
                 this.Refresh();
             }
             catch (Exception ex) { owner.errorMessage(ex.Message); owner.log(ex.ToString()); }
@@ -422,12 +422,12 @@ namespace DSR3
                 switch (camType)
                 {
                     case cameraType.basic:
-                        int min = 0, max = 0, step = 0, mode = 0, hr;
+                        int min = 0, max = 0, step = 0, defaultValue = 0, hr;
                         iamCamCon = owner.m_Previewer.pfDevice as IAMCameraControl;
                         CameraControlFlags controlFlags;
                         hr = iamCamCon.Get(CameraControlProperty.Exposure, out currentExposure, out controlFlags);
                         DsError.ThrowExceptionForHR(hr);
-                        hr = iamCamCon.GetRange(CameraControlProperty.Exposure, out min, out max, out step, out mode, out controlFlags);
+                        hr = iamCamCon.GetRange(CameraControlProperty.Exposure, out min, out max, out step, out defaultValue, out controlFlags);
                         
                         DsError.ThrowExceptionForHR(hr);
                         // Every box change pushes all three boxes to the camera, so the gain and
@@ -446,13 +446,13 @@ namespace DSR3
                         numericUpDownAutoMax.Minimum = min;
                         numericUpDownAutoMax.Maximum = max;
                         numericUpDownAutoMax.Increment = step;
-                        hr = iamVidProcAmp.GetRange(VideoProcAmpProperty.Gain, out min, out max, out step, out mode, out flags);
+                        hr = iamVidProcAmp.GetRange(VideoProcAmpProperty.Gain, out min, out max, out step, out defaultValue, out flags);
                         DsError.ThrowExceptionForHR(hr);
                         numericUpDownGain.Minimum = min;
                         numericUpDownGain.Maximum = max;
                         numericUpDownGain.Value = currentGain;
                         numericUpDownGain.Increment = step;
-                        hr = iamVidProcAmp.GetRange(VideoProcAmpProperty.Gamma, out min, out max, out step, out mode, out flags);
+                        hr = iamVidProcAmp.GetRange(VideoProcAmpProperty.Gamma, out min, out max, out step, out defaultValue, out flags);
                         DsError.ThrowExceptionForHR(hr);
                         numericUpDownGamma.Minimum = min;
                         numericUpDownGamma.Maximum = max;

@@ -59,12 +59,12 @@ namespace DSR3.Tests
                 setButton.PerformClick();
                 set(-5, 10, 90);
                 setButton.PerformClick();
-                exposure.numericUpDownExpNo.Value = exposure.exposureZ - 1;
+                exposure.numericUpDownExpNo.Value = exposure.exposureS - 1;
             });
             Assert.Equal(-9, program.UI(() => camera(CameraControlProperty.Exposure)));
             Assert.Equal(60, program.UI(() => camera(VideoProcAmpProperty.Gain)));
             Assert.Equal(120, program.UI(() => camera(VideoProcAmpProperty.Gamma)));
-            program.UI(() => exposure.numericUpDownExpNo.Value = exposure.exposureZ);
+            program.UI(() => exposure.numericUpDownExpNo.Value = exposure.exposureS);
             Assert.Equal(-5, program.UI(() => camera(CameraControlProperty.Exposure)));
             program.UI(() => { set(-7, 32, 100); exposure.Hide(); });
         }

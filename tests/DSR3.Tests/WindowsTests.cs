@@ -141,7 +141,7 @@ namespace DSR3.Tests
         }
 
         [Fact]
-        public void ReticleGuideBoxIsTargetPlusDriftWide()
+        public void ReticleGuideBoxIsTargetPlusDriftOnEachSideWide()
         {
             GuideForm2 guide = form.guideForm2;
             Point centre = program.UI(() => form.pictureBoxVideo.PointToScreen(new Point(200, 200)));
