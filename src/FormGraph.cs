@@ -263,9 +263,8 @@ namespace DSR3
                     Point[] pointmDH = new Point[owner.guideForm2.meanDH.Count];
                     Point[] pointmDV = new Point[owner.guideForm2.meanDV.Count];
                     int n = 0;
-                    foreach (double meanDH in owner.guideForm2.meanDH)
+                    foreach (double d in owner.guideForm2.meanDH)
                     {
-                        double d = meanDH;
                         // Spreads the samples so that a full history of numericUpDownGraph.Value
                         // points spans the width. With width 500 and a setting of 101, sample n
                         // sits at x = 5n. A setting of 1 divides by zero, and the catch below only
@@ -279,9 +278,8 @@ namespace DSR3
                         n++;
                     }
                     n = 0;
-                    foreach (double meanDV in owner.guideForm2.meanDV)
+                    foreach (double d in owner.guideForm2.meanDV)
                     {
-                        double d = meanDV;
                         pointmDV[n].X = n * pictureBoxGraph.Width / ((int)owner.guideForm2.numericUpDownGraph.Value - 1);
                         pointmDV[n].Y = pictureBoxGraph.Height / 2 - (int)(pictureBoxGraph.Height * d / (2.0 * maxDrift));
                         n++;

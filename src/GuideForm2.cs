@@ -1495,17 +1495,14 @@ owner.log("Successes = " + successes.ToString());
             meanDeltaY = totalDeltaY / successes;
 
             //rotate camera axis
-            double rA = Math.Sqrt((meanDeltaX) * (meanDeltaX) + (meanDeltaY) * (meanDeltaY));   /* Convert raADirectionΔ,decDirectionΔ to polar coords */
+            double rA = Math.Sqrt((meanDeltaX) * (meanDeltaX) + (meanDeltaY) * (meanDeltaY));   /* Convert meanDeltaX, meanDeltaY to polar coords */
             double rB = Math.Atan2(meanDeltaY, meanDeltaX);
 
             double camRotateA = (double)numericUpDownSkew.Value * Math.PI / 180;
             double rC = rB - camRotateA;
 
-            double xNewD2 = rA * Math.Cos(rC);   /* Convert to rectangular coords */
-            double yNewD2 = rA * Math.Sin(rC);
-
-            meanDeltaX = xNewD2;
-            meanDeltaY = yNewD2;
+            meanDeltaX = rA * Math.Cos(rC);   /* Convert to rectangular coords */
+            meanDeltaY = rA * Math.Sin(rC);
 
             StatusLabelMDX.Text = "mDH = " + meanDeltaX.ToString("0.0");
             StatusLabelMDY.Text = "mDV = " + meanDeltaY.ToString("0.0");

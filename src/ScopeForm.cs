@@ -83,7 +83,6 @@ namespace DSR3
         {
             try
             {
-                string rate = comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString();
                 // A SelectedIndex of -1 throws here, and the catch reports it. The deltas are then
                 // left as they were.
                 DriveRates driveRate = (DriveRates)Enum.Parse(typeof(DriveRates), comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
@@ -124,7 +123,6 @@ namespace DSR3
         {
             try
             {
-                string rate = comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString();
                 DriveRates driveRate = (DriveRates)Enum.Parse(typeof(DriveRates), comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
                 switch (driveRate)
                 {
@@ -298,9 +296,7 @@ namespace DSR3
             {
                 if (scope == null) { return; }
 
-                string t = "RA: " + scope.RightAscension.ToString("00.000000") + ", DECL: " + scope.Declination.ToString("000.000000") + ", ";
-
-                owner.log( t);
+                owner.log("RA: " + scope.RightAscension.ToString("00.000000") + ", DECL: " + scope.Declination.ToString("000.000000") + ", ");
                 owner.toolStripStatusLabelAz.Text = "Az: " + util.DegreesToDM(scope.Azimuth);
                 if (owner.displayRA)
                 {
@@ -380,7 +376,6 @@ namespace DSR3
                 // sends the selection once a mount exists.
                 if (scope == null) { return; }
 
-                string rate = comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString();
                 DriveRates newRate = (DriveRates)Enum.Parse(typeof(DriveRates), comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
                 owner.statusMessage("Drive rate changed to " + newRate.ToString());
                 // A mount that does not support the chosen rate throws here, and the error is

@@ -578,7 +578,7 @@ namespace DSR3
         }
 
         /// <summary>
-        /// Same drag behaviour as label2, for gain gamma.
+        /// Same drag behaviour as label2, for gamma.
         /// </summary>
         private void label5_MouseDown(object sender, MouseEventArgs e)
         {
