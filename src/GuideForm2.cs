@@ -440,6 +440,7 @@ internal void startGuiding()
             // Starting altitude and azimuth seed the rate measurement in adjustRates.
             altThen = owner.scopeForm.scope.Altitude;
             azThen = owner.scopeForm.scope.Azimuth;
+            thenAltAz = DateTime.Now;
             owner.statusMessage("Guiding started on target centre: X " + this.xOriginal + ", Y " + this.yOriginal);
 
             target = 1;
@@ -462,7 +463,6 @@ internal void startGuiding()
         createTemplate(screen2ref);
 
         updateGUI();
-                thenAltAz = DateTime.Now;
         // reset guiding variables
         resetVariables();
         thenSwap = DateTime.Now;

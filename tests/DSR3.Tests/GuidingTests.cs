@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -190,7 +191,7 @@ namespace DSR3.Tests
                 // The screen shows the new field once the preview paints again.
                 Thread.Sleep(1000);
                 Point star = brightestStar(80);
-                double ra = 0, dec = 0;
+                double ra = 0, dec = 0, azimuthRate = 0, firstRate = 0;
                 program.UI(() =>
                 {
                     ra = form.scopeForm.scope.RightAscension;
@@ -208,9 +209,18 @@ namespace DSR3.Tests
                     guide.startGuiding();
                     // A slow drift in RA, as from a mount's tracking error.
                     form.scopeForm.scope.RightAscensionRate = 0.05;
+                    // The mount's own azimuth rate while it tracks, before the first cycle ends.
+                    double azimuth = form.scopeForm.scope.Azimuth;
+                    Stopwatch watch = Stopwatch.StartNew();
+                    Thread.Sleep(200);
+                    azimuthRate = (form.scopeForm.scope.Azimuth - azimuth) / watch.Elapsed.TotalSeconds;
                 });
                 // Pulse guiding gives way to motor guiding on an alt-az mount.
                 Assert.Equal(1, program.UI(() => guide.toolStripComboBoxMethod.SelectedIndex));
+                // The first cycle measures the azimuth rate from the position and the time guiding started at.
+                FieldInfo rateHI = typeof(GuideForm2).GetField("rateHI", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.True(program.WaitFor(() => (firstRate = (double)rateHI.GetValue(guide)) != 0, 30000));
+                Assert.InRange(firstRate / azimuthRate, 0.95, 1.05);
                 // Each cycle measures the axis rates while tracking, drives the axes until the
                 // offset changes sign, and tracks again.
                 Assert.True(program.WaitFor(() => guide.meanDH.Count >= 5, 90000));
